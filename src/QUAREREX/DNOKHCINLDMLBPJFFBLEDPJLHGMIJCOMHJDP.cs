@@ -1,0 +1,44 @@
+using Microsoft.Practices.Unity;
+using System;
+using System.Runtime.CompilerServices;
+
+namespace QUAREREX
+{
+    public class DNOKHCINLDMLBPJFFBLEDPJLHGMIJCOMHJDP : GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB
+    {
+        private readonly IUnityContainer container;
+
+        private readonly BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN.DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE
+            registry;
+
+        private bool initialized;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DNOKHCINLDMLBPJFFBLEDPJLHGMIJCOMHJDP(IUnityContainer container,
+            BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN.DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE registry)
+        {
+            HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.LMHLEOMHEGFDEGAMOEJEKANNPCJIIDMNBAAN();
+            // Both dependencies are checked before either is stored, so a half-built instance
+            // never exists.
+            if (container == null || registry == null) throw new ArgumentNullException();
+            this.container = container;
+            this.registry = registry;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Initialize()
+        {
+            // A second successful call throws rather than adding every entry to the registry
+            // again.
+            if (initialized) throw new InvalidOperationException();
+            // An empty key set still marks initialization done.
+            foreach (var key in FBIOJOBICCBDAOLNANLNFMFLNIPFIPANOLOF.KMBOCCHONBBEBFJKDIIHNFFLKKLPIEGENPBK.Keys)
+                registry.CLGEGEKKHKADPMGJECJMMPJEKEHLCCFIECGA(container
+                    .Resolve<
+                        BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>(key));
+            // The flag is set only after every key resolves and is added, so if a resolve or add
+            // throws partway, a second call is allowed and re-adds the entries already added.
+            initialized = true;
+        }
+    }
+}
