@@ -25,7 +25,7 @@ namespace BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN {
             // including combined values, is rejected before any field is set, so a half-built
             // instance is never returned.
             if(!Enum.GetValues(typeof(LogValueTypeChangedKind)).Cast<LogValueTypeChangedKind>().Contains(kind)) {
-                throw new InvalidEnumArgumentException(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(80436), (int) kind, typeof(LogValueTypeChangedKind));
+                throw new InvalidEnumArgumentException(DisplayLog.StringTable.Default.Get(80436), (int) kind, typeof(LogValueTypeChangedKind));
             }
             // Both objects are required, so handlers may read Item and Context without null
             // checks.

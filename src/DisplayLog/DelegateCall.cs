@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using System.Resources;
 using System.Security.Cryptography;
-using Log;
 using System.IO.Compression;
-using Common;
 
 #pragma warning disable S3358, IDE0018, S112, S3776, S1066, S108, S2221, S3890, S125, S3011, S3400, IDE0063, S4136, S3267
 

@@ -26,7 +26,7 @@ namespace DisplayLog
         {
             // Called first so the application's shared startup has run before any option is
             // assigned or read.
-            AppInitializer.Current.EnsureInitialized();
+            HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.LMHLEOMHEGFDEGAMOEJEKANNPCJIIDMNBAAN();
             Option1 = true;
             Option2 = true;
             Option3 = true;

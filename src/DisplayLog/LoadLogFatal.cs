@@ -26,7 +26,7 @@ namespace DisplayLog
         {
             // Runs ahead of the assignments, making shared startup a precondition for using these
             // settings.
-            AppInitializer.Current.EnsureInitialized();
+            HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.LMHLEOMHEGFDEGAMOEJEKANNPCJIIDMNBAAN();
             Option1 = true;
             Option2 = true;
             FatalOption1 = true;

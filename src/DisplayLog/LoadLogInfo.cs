@@ -24,7 +24,7 @@ namespace DisplayLog
         {
             // Runs before any field is set, so the shared startup routine has completed by the
             // time the object is usable.
-            AppInitializer.Current.EnsureInitialized();
+            HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.LMHLEOMHEGFDEGAMOEJEKANNPCJIIDMNBAAN();
             InfoOption1 = true;
             InfoOption2 = true;
             InfoOption3 = true;

@@ -12,13 +12,13 @@ namespace DisplayLog {
 		public MessageEventArgs(string message) {
 			// Runs on every construction, before the message is stored, so handlers never receive
 			// args built without the check.
-			RuntimeGuard.Instance.EnsureInitialized();
+			HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.LMHLEOMHEGFDEGAMOEJEKANNPCJIIDMNBAAN();
 			Message = message;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private MessageEventArgs() {
-			RuntimeGuard.Instance.EnsureInitialized();
+			HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.LMHLEOMHEGFDEGAMOEJEKANNPCJIIDMNBAAN();
 		}
 
 	}

@@ -12,7 +12,7 @@ namespace DisplayLog
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ScreenGridLayout()
         {
-            RuntimeSupport.Module.Initialize();
+            HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.LMHLEOMHEGFDEGAMOEJEKANNPCJIIDMNBAAN();
             // Spacing stays 10 whatever the screen size.
             spacing = 10;
             // Rows depend only on primary monitor height: under 600 gives 2, under 768 gives 3,

@@ -1,3 +1,5 @@
+using Fennoro.Components.Graphing;
+
 namespace DisplayLog
 {
     partial class frmDisplayLog

@@ -13,7 +13,7 @@ namespace DisplayLog
         {
             // Runs before InitializeComponent, which reads control names, fonts and text from
             // StringTable.Default.
-            AppRuntime.Current.EnsureInitialized();
+            HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.LMHLEOMHEGFDEGAMOEJEKANNPCJIIDMNBAAN();
             InitializeComponent();
         }
 

@@ -4,7 +4,6 @@ using DisplayFramework;
 using DisplayLogCore;
 using GraphHosting;
 using GraphModel;
-using Fennoro.Apps.DisplayLog.Log;
 using Fennoro.Components.Graphing;
 using LogModel;
 using System;

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using static HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN;
-using static EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA;
+using DisplayLog;
 
 using NNLHNGMMECMOHMKJPJLEDHEGKMLACJNCGICM;
 
@@ -19,7 +19,7 @@ namespace OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD
             Assembly assembly = typeof(JGOPLJENJCANKNPHAMONJCEPGKIMLAILOMID).Assembly;
             // The icon is read once per instance, so a missing resource throws here at
             // construction rather than on a later getter call.
-            icon = new Icon(assembly.GetManifestResourceStream(HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(35880)));
+            icon = new Icon(assembly.GetManifestResourceStream(StringTable.Default.Get(35880)));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

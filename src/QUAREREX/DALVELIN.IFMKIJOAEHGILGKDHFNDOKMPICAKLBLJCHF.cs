@@ -39,7 +39,7 @@ namespace QUAREREX
             // so a failed call leaves nothing half loaded.
             if (logInfo.LogType != Fennoro.Log.Data.LogType.OipHpt)
             {
-                throw new ArgumentException(EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(53462));
+                throw new ArgumentException(DisplayLog.StringTable.Default.Get(53462));
             }
             // Base initialization comes first; the loaders below receive this object, and the
             // hydrostatic factory is handed this instance after the dissipation log is set.

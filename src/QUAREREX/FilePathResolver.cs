@@ -13,7 +13,7 @@ namespace QUAREREX
 			string path)
 	{
 		string resolved = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.KALODNIBELLBFLMBEKPDCOCOPEIJILDDKNHF(
-				path, EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(
+				path, DisplayLog.StringTable.Default.Get(
 						57684));
 		// The pattern is consulted only when the first candidate is missing; an existing file
 		// returns without any matching.
@@ -26,16 +26,16 @@ namespace QUAREREX
 			{
 				// Group 1 is optional and contributes an empty prefix when it did not match; group
 				// 2 is always used.
-				resolved = (match.Groups[1].Success ? match.Groups[1].Value : "") + EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(
+				resolved = (match.Groups[1].Success ? match.Groups[1].Value : "") + DisplayLog.StringTable.Default.Get(
 						57694) + match
-				.Groups[2].Value + EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(
+				.Groups[2].Value + DisplayLog.StringTable.Default.Get(
 						57704);
 				// The alternate location gets its own check, and the error then names the
 				// alternate path rather than the first one.
 				if (!System.IO.File.Exists(resolved))
 				{
 					throw new System.IO.FileNotFoundException(string.Format(
-							EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(
+							DisplayLog.StringTable.Default.Get(
 									57716),
 							resolved), resolved);
 				}
@@ -45,7 +45,7 @@ namespace QUAREREX
 				// With no match there is no alternate to try, so the error names the first
 				// candidate.
 				throw new System.IO.FileNotFoundException(string.Format(
-						EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(
+						DisplayLog.StringTable.Default.Get(
 								57774),
 						resolved), resolved);
 			}
@@ -60,7 +60,7 @@ namespace QUAREREX
 		HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.LMHLEOMHEGFDEGAMOEJEKANNPCJIIDMNBAAN();
 		// The pattern is built once per instance and compiled, and the matching ignores case.
 		this.fallbackPattern = new System.Text.RegularExpressions.Regex(
-				EADLBEEEGIKJDEOJJDLOMNHGLPDKMFMLBFPP.FFGMDMJAAEPCAAKJCJIKBPOFAEJFBFHMNEEA.HKJBGANGHJDLELIFLKJGFCDHPLBNHPNNOEOG(
+				DisplayLog.StringTable.Default.Get(
 						57832),
 				System.Text.RegularExpressions.RegexOptions.IgnoreCase |
 						System.Text.RegularExpressions.RegexOptions.Compiled);

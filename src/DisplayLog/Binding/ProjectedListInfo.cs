@@ -22,14 +22,14 @@ namespace DisplayLog.Binding
         {
             // The base constructor runs before this call, so start-up happens after the source
             // description is set up and before the caller receives the instance.
-            DisplayLog.Runtime.Bootstrap.EnsureInitialized();
+            HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.LMHLEOMHEGFDEGAMOEJEKANNPCJIIDMNBAAN();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ProjectedListInfo(SourceListInfo<TSrc> info) :
             base(info)
         {
-            DisplayLog.Runtime.Bootstrap.EnsureInitialized();
+            HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.LMHLEOMHEGFDEGAMOEJEKANNPCJIIDMNBAAN();
         }
     }
 }

@@ -11,7 +11,7 @@ namespace DisplayLog.Events
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ArrivalLinesEventArgs(IList<ShearWaveArrivalPointCollection> arrivalLines)
 		{
-			Runtime.Bootstrap.Initialize();
+			HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.LMHLEOMHEGFDEGAMOEJEKANNPCJIIDMNBAAN();
 			// Wraps the caller's list without copying it, so later changes to that list show
 			// through here; a null list throws ArgumentNullException.
 			this.ArrivalLines = new ReadOnlyCollection<ShearWaveArrivalPointCollection>(arrivalLines);

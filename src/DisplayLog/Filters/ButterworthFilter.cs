@@ -50,7 +50,7 @@ namespace DisplayLog.Filters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ButterworthFilter()
         {
-            ModuleInitializer.Instance.Run();
+            HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.LMHLEOMHEGFDEGAMOEJEKANNPCJIIDMNBAAN();
         }
     }
 }

@@ -29,7 +29,7 @@ namespace DisplayLog.Displayables.DisplayLogs
             IPsiTableRepository psiTableRepository,
             IAtmosphericDataFile atmosphericDataFile) : base(dataTableFactory, tdPressureStore)
         {
-            AppRuntime.Current.EnsureInitialized();
+            HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.LMHLEOMHEGFDEGAMOEJEKANNPCJIIDMNBAAN();
 
             if (psiTableRepository == null || atmosphericDataFile == null || hydrostaticDataFactory == null)
             {
@@ -197,7 +197,7 @@ namespace DisplayLog.Displayables.DisplayLogs
             Func<IDissipationLog, IParentLogGraph, DissipationLogGraph> dissipationLogFactory)
             : base(logGraphFactory, settings, graphData, container)
         {
-            AppRuntime.Current.EnsureInitialized();
+            HIKHOFDCAAEGPINKMHKLFLEIDOIPBDFHGMGA.IMJEMHHPBDGJOOICBKEJELKPIAIPPCJKIAIN.LMHLEOMHEGFDEGAMOEJEKANNPCJIIDMNBAAN();
 
             if (dissipationLogFactory == null || chartStore == null)
             {
