@@ -1,15 +1,30 @@
+using System;
+using DataModel;
+using Fennoro.Log.Data;
 using Unity;
 
 namespace DisplayLog
 {
     /// <summary>
-    /// Builds the container that the program's classes are created from.
+    /// Builds the container that the program's classes are created from. Unity makes only
+    /// parameterless Funcs itself, so the factories with parameters are registered here.
     /// </summary>
     public static class Composition
     {
         public static IUnityContainer Build()
         {
-            return new UnityContainer();
+            var container = new UnityContainer();
+
+            // Logs and their data tables.
+            container.RegisterInstance<Func<ILogDataSource, ILogDataTable>>(source => new LogDataTable());
+            container.RegisterInstance<Func<LogTableDefinition, LogBase>>(definition => container.Resolve<LogBase>());
+            container.RegisterInstance<Func<HPTLog>>(() => container.Resolve<HPTLog>());
+            container.RegisterSingleton<LogTypeList>();
+
+            // Log merging.
+            container.RegisterInstance<Func<FileWriterBase>>(() => new FileWriterBase());
+
+            return container;
         }
     }
 }

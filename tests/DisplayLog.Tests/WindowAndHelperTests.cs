@@ -21,7 +21,7 @@ namespace DisplayLog.Tests
             Form shown = null;
             string[] captions = null, buttons = null;
             bool graphShown = false;
-            Modal.OnNextDialog(form =>
+            Modal.Steps(form =>
             {
                 shown = form;
                 graphShown = Modal.All<StackedLineGraph>(form).Single().Visible;
@@ -57,10 +57,10 @@ namespace DisplayLog.Tests
             using (var folder = new TempFolder())
             {
                 string file = folder.File("settings.bin");
-                Modal.ChooseFile(file);
+                Modal.Steps(Modal.ChooseFile(file));
                 ObjectFileStorage.SaveObject(new[] { "depth", "pressure" });
 
-                Modal.ChooseFile(file);
+                Modal.Steps(Modal.ChooseFile(file));
                 Assert.Equal(new[] { "depth", "pressure" }, ObjectFileStorage.LoadObject());
             }
         }

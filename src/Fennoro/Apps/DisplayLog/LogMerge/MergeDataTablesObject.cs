@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Fennoro.Library.Localization;
+using ItemModel = Fennoro.Log.Data.FloatRow;
 using System.Runtime.CompilerServices;
 namespace Fennoro.Apps.DisplayLog.LogMerge
 {

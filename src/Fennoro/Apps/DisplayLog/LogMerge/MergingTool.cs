@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Fennoro.Log.Data;
 using System.Collections;
-using Ionic.Utils.Zip;
+using Ionic.Zip;
+using FennoroLogType = DataModel.LogTableDefinition;
 
 namespace Fennoro.Apps.DisplayLog.LogMerge
 {
@@ -402,8 +402,15 @@ namespace Fennoro.Apps.DisplayLog.LogMerge
 
                 if (MessageBox.Show(msg, "Response File Missing", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                     return;
+
+                using (var dialog = new OpenFileDialog { Filter = "Response files (*.rsp)|*.rsp|All files (*.*)|*.*" })
+                {
+                    if (dialog.ShowDialog() == DialogResult.OK)
+                        answer = log.ReadRspFile(dialog.FileName);
+                }
+                show = true;
             }
-            while (answer != null);
+            while (answer == null);
         }
 
         /// <summary>
@@ -782,7 +789,7 @@ namespace Fennoro.Apps.DisplayLog.LogMerge
                         }
                     }
 
-                    z.ExtractAll(tempFolder, true);
+                    z.ExtractAll(tempFolder, ExtractExistingFileAction.OverwriteSilently);
             }
 
             return tempFolder;

@@ -1,0 +1,37 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Fennoro.Log.Data
+{
+    /// <summary>
+    /// Asks which type a log is, listing the log types in the order of the LogType values.
+    /// </summary>
+    public class LogTypeDialog : Form
+    {
+        private readonly ListBox types = new ListBox { Dock = DockStyle.Fill };
+
+        public LogTypeDialog()
+        {
+            Text = "Log Type";
+            ClientSize = new Size(240, 200);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
+            types.Items.AddRange(Enum.GetNames(typeof(LogType)));
+            types.SelectedIndex = 0;
+            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+            var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
+            Controls.Add(types);
+            Controls.Add(ok);
+            Controls.Add(cancel);
+            AcceptButton = ok;
+            CancelButton = cancel;
+        }
+
+        public int SelectedIndex
+        {
+            get { return types.SelectedIndex; }
+            set { types.SelectedIndex = value; }
+        }
+    }
+}
