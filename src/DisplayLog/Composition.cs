@@ -1,6 +1,8 @@
 using System;
 using DataModel;
+using Fennoro.Apps.DisplayLog;
 using Fennoro.Log.Data;
+using Fennoro.Log.Data.Seismic;
 using Unity;
 
 namespace DisplayLog
@@ -23,6 +25,13 @@ namespace DisplayLog
 
             // Log merging.
             container.RegisterInstance<Func<FileWriterBase>>(() => new FileWriterBase());
+
+            // Units: one registry of the converters that follow the unit system.
+            container.RegisterSingleton<UnitChangeListener>();
+
+            // Seismic logs and their printed report.
+            container.RegisterInstance<Func<IReferenceLog, DisplayPrintObject>>(log =>
+                new DisplayPrintObject(log, container.Resolve<LogDataSource>(), container.Resolve<UnitChangeListener>()));
 
             return container;
         }

@@ -8,7 +8,7 @@ namespace FMNFIFHBOFIPDFCKPNBKCEEMNMJPABCBBIFJ {
     public class ShearWaveSample {
         private int index;
         private float[] values;
-        private EIFNFCBBMPOFHENLOAEEBNFDKJIHKAKDNGFP.FDBAEJKCNDKJIEHFPIMFHCJPIPBGKCHLHFGA strike;
+        private ShearWaveStrike strike;
 
         internal ShearWaveSample(int index, float[] values, ShearWaveStrike strike) {
             // Runs before any field is set, so whatever this call does happens ahead of the
@@ -29,8 +29,8 @@ namespace FMNFIFHBOFIPDFCKPNBKCEEMNMJPABCBBIFJ {
         /// </summary>
         public void SetValues(float[] value) { values = value; }
 
-        public EIFNFCBBMPOFHENLOAEEBNFDKJIHKAKDNGFP.FDBAEJKCNDKJIEHFPIMFHCJPIPBGKCHLHFGA GetStrike() { return strike; }
-        public void SetStrike(EIFNFCBBMPOFHENLOAEEBNFDKJIHKAKDNGFP.FDBAEJKCNDKJIEHFPIMFHCJPIPBGKCHLHFGA value) { strike = value; }
+        public ShearWaveStrike GetStrike() { return strike; }
+        public void SetStrike(ShearWaveStrike value) { strike = value; }
         #endregion
     }
 }

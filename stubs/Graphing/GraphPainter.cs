@@ -1,5 +1,6 @@
 // Stand-in for the maker's graph component: the drawing that its graph controls share.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 
 namespace Fennoro.Components.Graphing
@@ -8,19 +9,29 @@ namespace Fennoro.Components.Graphing
     {
         private const int GridLines = 5;
 
+        private enum Edge
+        {
+            Bottom,
+            Left,
+            Right,
+            Top,
+        }
+
         /// <summary>
         /// Draws the back colour, the grid, the frame and the visible axes with their ticks and
-        /// titles, and returns the plot area inside the axes. The x axis runs along the bottom, or
-        /// down the left side when xAxisVertical is set; the y axis then runs along the other
-        /// edge, and the alternate y axis faces it.
+        /// titles, and returns the plot area inside the axes. The x axis runs along the bottom,
+        /// the y axis up the left side and the alternate y axis up the right side; with
+        /// xAxisVertical, the x axis runs down the left side, the y axis along the bottom and the
+        /// alternate y axis along the top.
         /// </summary>
         public static RectangleF Paint(Graphics g, RectangleF bounds, Font font, Color back,
             bool frame, bool grid, Color gridColor, float gridXSpacing, float gridYSpacing,
             GraphAxis xAxis, GraphAxis yAxis, GraphAxis altYAxis, bool xAxisVertical)
         {
             float text = font.GetHeight(g);
-            float left = bounds.Left + 3 * text, right = bounds.Right - (altYAxis != null && altYAxis.Visible ? 3 * text : text);
-            RectangleF plot = RectangleF.FromLTRB(left, bounds.Top + text, right, bounds.Bottom - 3 * text);
+            float alt = altYAxis != null && altYAxis.Visible ? 3 * text : text;
+            RectangleF plot = RectangleF.FromLTRB(bounds.Left + 4 * text, bounds.Top + (xAxisVertical ? alt : text),
+                bounds.Right - (xAxisVertical ? 2 * text : alt), bounds.Bottom - 3 * text);
             if (plot.Width <= 0 || plot.Height <= 0)
             {
                 return plot;
@@ -45,11 +56,67 @@ namespace Fennoro.Components.Graphing
                 g.DrawRectangle(Pens.Black, plot.X, plot.Y, plot.Width, plot.Height);
             }
 
-            // Edges: 0 bottom, 1 left, 2 right.
-            DrawAxis(g, font, plot, xAxis, xAxisVertical ? 1 : 0, !xAxisVertical);
-            DrawAxis(g, font, plot, yAxis, xAxisVertical ? 0 : 1, xAxisVertical);
-            DrawAxis(g, font, plot, altYAxis, 2, xAxisVertical);
+            DrawAxis(g, font, plot, xAxis, xAxisVertical ? Edge.Left : Edge.Bottom, xAxisVertical);
+            DrawAxis(g, font, plot, yAxis, xAxisVertical ? Edge.Bottom : Edge.Left, false);
+            DrawAxis(g, font, plot, altYAxis, xAxisVertical ? Edge.Top : Edge.Right, false);
             return plot;
+        }
+
+        /// <summary>
+        /// Draws each line inside the plot, scaled to the x axis and to the y axis or, for a line
+        /// that uses it, the alternate y axis. A point with a NaN value breaks the line; square
+        /// lines step to each new value before moving along the x axis.
+        /// </summary>
+        public static void DrawLines(Graphics g, RectangleF plot, IEnumerable<GraphLine> lines,
+            GraphAxis xAxis, GraphAxis yAxis, GraphAxis altYAxis, bool xAxisVertical)
+        {
+            var state = g.Save();
+            g.SetClip(plot);
+            foreach (GraphLine line in lines)
+            {
+                GraphAxis valueAxis = line.UseAltY ? altYAxis : yAxis;
+                using (var pen = new Pen(line.LineColor, 1.5f))
+                using (var brush = new SolidBrush(line.LineColor))
+                {
+                    PointF? previous = null;
+                    foreach (PointF point in line.Points)
+                    {
+                        if (float.IsNaN(point.X) || float.IsNaN(point.Y))
+                        {
+                            previous = null;
+                            continue;
+                        }
+                        float along = Scale(xAxis, point.X, xAxisVertical ? plot.Height : plot.Width);
+                        float across = Scale(valueAxis, point.Y, xAxisVertical ? plot.Width : plot.Height);
+                        PointF at = xAxisVertical ? new PointF(plot.Left + across, plot.Top + along) : new PointF(plot.Left + along, plot.Bottom - across);
+                        if (previous.HasValue)
+                        {
+                            if (line.SquareLines)
+                            {
+                                PointF corner = xAxisVertical ? new PointF(at.X, previous.Value.Y) : new PointF(previous.Value.X, at.Y);
+                                g.DrawLine(pen, previous.Value, corner);
+                                g.DrawLine(pen, corner, at);
+                            }
+                            else
+                            {
+                                g.DrawLine(pen, previous.Value, at);
+                            }
+                        }
+                        else
+                        {
+                            g.FillEllipse(brush, at.X - 2, at.Y - 2, 4, 4);
+                        }
+                        previous = at;
+                    }
+                }
+            }
+            g.Restore(state);
+        }
+
+        private static float Scale(GraphAxis axis, float value, float length)
+        {
+            float range = axis.Max - axis.Min;
+            return range == 0 ? 0 : (value - axis.Min) / range * length;
         }
 
         /// <summary>
@@ -73,11 +140,10 @@ namespace Fennoro.Components.Graphing
         }
 
         /// <summary>
-        /// Tick labels from Min to Max and the title on one edge of the plot. The values grow to
-        /// the right along the bottom edge, and upwards or, for a vertical x axis, downwards along
-        /// a side.
+        /// Tick labels from Min to Max and the title on one edge of the plot. Values grow to the
+        /// right along the bottom and top, and upwards, or downwards when asked, along a side.
         /// </summary>
-        private static void DrawAxis(Graphics g, Font font, RectangleF plot, GraphAxis axis, int edge, bool downwards)
+        private static void DrawAxis(Graphics g, Font font, RectangleF plot, GraphAxis axis, Edge edge, bool downwards)
         {
             if (axis == null || !axis.Visible)
             {
@@ -85,33 +151,36 @@ namespace Fennoro.Components.Graphing
             }
 
             float text = font.GetHeight(g);
+            bool across = edge == Edge.Bottom || edge == Edge.Top;
             using (Brush brush = new SolidBrush(axis.ForeColor))
             {
                 for (int i = 0; i <= GridLines; i++)
                 {
                     string label = axis.Format(axis.Min + (axis.Max - axis.Min) * i / GridLines);
                     SizeF size = g.MeasureString(label, font);
-                    if (edge == 0)
+                    if (across)
                     {
-                        g.DrawString(label, font, brush, plot.Left + plot.Width * i / GridLines - size.Width / 2, plot.Bottom + 2);
+                        float y = edge == Edge.Bottom ? plot.Bottom + 2 : plot.Top - 2 * text - 2;
+                        g.DrawString(label, font, brush, plot.Left + plot.Width * i / GridLines - size.Width / 2, y);
                     }
                     else
                     {
                         float y = downwards ? plot.Top + plot.Height * i / GridLines : plot.Bottom - plot.Height * i / GridLines;
-                        float x = edge == 1 ? plot.Left - size.Width - 2 : plot.Right + 2;
+                        float x = edge == Edge.Left ? plot.Left - size.Width - 2 : plot.Right + 2;
                         g.DrawString(label, font, brush, x, y - size.Height / 2);
                     }
                 }
 
                 SizeF titleSize = g.MeasureString(axis.Title, font);
-                if (edge == 0)
+                if (across)
                 {
-                    g.DrawString(axis.Title, font, brush, plot.Left + (plot.Width - titleSize.Width) / 2, plot.Bottom + text + 4);
+                    float y = edge == Edge.Bottom ? plot.Bottom + text + 4 : plot.Top - 3 * text;
+                    g.DrawString(axis.Title, font, brush, plot.Left + (plot.Width - titleSize.Width) / 2, y);
                 }
                 else
                 {
                     var state = g.Save();
-                    g.TranslateTransform(edge == 1 ? plot.Left - 3 * text : plot.Right + 2 * text, plot.Top + (plot.Height + titleSize.Width) / 2);
+                    g.TranslateTransform(edge == Edge.Left ? plot.Left - 4 * text : plot.Right + 2 * text, plot.Top + (plot.Height + titleSize.Width) / 2);
                     g.RotateTransform(-90);
                     g.DrawString(axis.Title, font, brush, 0, 0);
                     g.Restore(state);

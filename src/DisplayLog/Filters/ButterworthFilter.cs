@@ -10,7 +10,7 @@ namespace DisplayLog.Filters
         private static double[] FourPoleFilter(double[] data, double cutoffFrequency, double samplingFrequency)
         {
             // Each stage is one second-order section; the constants 0.54119610014 and
-            // 1.30656296488 are twice the cosine of 3π/8 and π/8, the damping factors of a
+            // 1.30656296488 are 1/(2cos(π/8)) and 1/(2cos(3π/8)), the section Q values of a
             // fourth-order Butterworth response. Cascading them in either order gives the same
             // filter.
             double[] firstPass = ApplySection(0.54119610014, data, cutoffFrequency, samplingFrequency);
@@ -20,8 +20,8 @@ namespace DisplayLog.Filters
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static double[] TwoPoleFilter(double[] data, double cutoffFrequency, double samplingFrequency)
         {
-            // A single second-order section with damping factor 0.70710678 (√2/2) forms the
-            // second-order Butterworth response.
+            // A single second-order section with Q 0.70710678 (√2/2) forms the second-order
+            // Butterworth response.
             return ApplySection(0.70710678, data, cutoffFrequency, samplingFrequency);
         }
 

@@ -10,6 +10,7 @@ using Fennoro.Apps.DisplayLog.Seismic;
 using Fennoro.Components.Graphing;
 using Fennoro.Log.Data;
 using Fennoro.Log.Data.Seismic;
+using ChartPoint = Fennoro.Log.Data.Seismic.IReferenceLog;
 
 namespace Fennoro.Apps.DisplayLog
 {

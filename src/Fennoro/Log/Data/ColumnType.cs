@@ -1,7 +1,8 @@
 namespace Fennoro.Log.Data
 {
     /// <summary>
-    /// The columns of log data. Depths are in feet, cdepth in metres, pressures in psi.
+    /// The columns of log data. Depths are in feet, cdepth in metres, pressures in psi,
+    /// velocities in feet a second.
     /// </summary>
     public enum ColumnType
     {
@@ -17,5 +18,9 @@ namespace Fennoro.Log.Data
         Detector4,
         Fluorescence,
         Dissipation_Time_Index,
+        TestDepth,
+        MeasuredDepth,
+        McShearVelocity,
+        CalculatedVelocity,
     }
 }

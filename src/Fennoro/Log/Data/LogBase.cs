@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using DataModel;
 using Fennoro.Apps.DisplayLog.LogMerge;
+using Fennoro.Log.Data.CustomDataSets;
 
 namespace Fennoro.Log.Data
 {
@@ -23,7 +24,7 @@ namespace Fennoro.Log.Data
             _dataTableFactory = dataTableFactory;
         }
 
-        public string FilePath { get; private set; }
+        public string FilePath { get; protected set; }
 
         public string Name { get; set; }
 
@@ -32,7 +33,15 @@ namespace Fennoro.Log.Data
         /// </summary>
         public string InfText { get; private set; }
 
-        public IList<FloatRow> DataTable { get; private set; }
+        public IList<FloatRow> DataTable { get; protected set; }
+
+        /// <summary>
+        /// The data the user added to the log, kept beside it; null before the log is read.
+        /// </summary>
+        public AdditionalDataStore AdditionalData
+        {
+            get { return FilePath == null ? null : new AdditionalDataStore(FilePath); }
+        }
 
         /// <summary>
         /// Reads the log archive at path: the rows of its data file (the entry named for the log

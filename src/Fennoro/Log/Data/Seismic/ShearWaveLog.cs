@@ -9,6 +9,11 @@ namespace Fennoro.Log.Data.Seismic
     using LogFramework;
     using SeismicTests;
     using TestFiles;
+    using DataTableType = DataModel.ILogDataSource;
+    using IDiscreteDepthDataTable = DataModel.ILogDataTable;
+    using LogDataRow = FloatRow;
+    using LogFileInfo = LogDataSource;
+    using dLogInfo = UnitChangeListener;
 
     public class ShearWaveLog : LogTable, IReferenceLog, ISeismicLog, DataTableType, IDisposable, LogHeader.IProjectHeader
     {
