@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using DataModel;
+using DisplayLog.Displayables.DisplayLogs;
 using Fennoro.Apps.DisplayLog;
 using Fennoro.Log.Data;
 using Fennoro.Log.Data.Seismic;
+using Fennoro.Log.Graph;
 using Unity;
 
 namespace DisplayLog
@@ -13,6 +16,14 @@ namespace DisplayLog
     /// </summary>
     public static class Composition
     {
+        /// <summary>
+        /// The graph class for each log class.
+        /// </summary>
+        private static readonly Dictionary<Type, Type> GraphTypes = new Dictionary<Type, Type>
+        {
+            { typeof(HydrostaticLog), typeof(HydrostaticLogGraph) },
+        };
+
         public static IUnityContainer Build()
         {
             var container = new UnityContainer();
@@ -22,6 +33,18 @@ namespace DisplayLog
             container.RegisterInstance<Func<LogTableDefinition, LogBase>>(definition => container.Resolve<LogBase>());
             container.RegisterInstance<Func<HPTLog>>(() => container.Resolve<HPTLog>());
             container.RegisterSingleton<LogTypeList>();
+            container.RegisterType<IAtmosphericDataFile, AtmosphericDataFile>();
+            container.RegisterType<IPsiTableRepository, PsiTableRepository>();
+            container.RegisterType<ITdPressureStore, TdPressureStore>();
+            container.RegisterInstance<Func<IHydrostaticSource, IHydrostaticData>>(source => new HydrostaticData(source));
+
+            // Graphs: the graph of a log is made for the log's class and set on the log.
+            container.RegisterSingleton<IGraphData, GraphData>();
+            container.RegisterType<ISingleLogStackedGraphSettings, SingleLogStackedGraphSettings>();
+            container.RegisterType<IHydrostaticChartStore, HydrostaticChartStore>();
+            container.RegisterInstance<Func<IDissipationLog, IParentLogGraph, DissipationLogGraph>>((log, parent) => new DissipationLogGraph(log, parent));
+            container.RegisterInstance<Func<ILogDataSource, ILogStackedGraph>>(source =>
+                ((LogStackedGraphBase)container.Resolve(GraphTypes[source.GetType()])).InitBaseLog((ILog)source));
 
             // Log merging.
             container.RegisterInstance<Func<FileWriterBase>>(() => new FileWriterBase());

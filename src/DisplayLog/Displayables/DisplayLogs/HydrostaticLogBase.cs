@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using Fennoro.Log.Data;
 using Fennoro.Log.Data.CustomDataSets;
 using Fennoro.Log.Graph;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace DisplayLog.Displayables.DisplayLogs
 {
@@ -211,8 +211,8 @@ namespace DisplayLog.Displayables.DisplayLogs
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override LogStackedGraphBase InitBaseLog(DataModel.ILog log)
         {
-            // Any ILog that is not a LogFileBase throws InvalidCastException here.
-            return InitBaseLog((LogFileBase)log);
+            // Any ILog that is not an IHydrostaticLog throws InvalidCastException here.
+            return InitHydrostaticLog((IHydrostaticLog)log);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

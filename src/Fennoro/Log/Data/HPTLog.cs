@@ -1,7 +1,4 @@
 using System;
-using System.Globalization;
-using System.IO;
-using System.Linq;
 using DataModel;
 
 namespace Fennoro.Log.Data
@@ -12,14 +9,23 @@ namespace Fennoro.Log.Data
     /// </summary>
     public class HPTLog : LogBase
     {
-        public HPTLog(Func<ILogDataSource, ILogDataTable> dataTableFactory) : base(dataTableFactory)
+        private readonly IAtmosphericDataFile _atmosphericDataFile;
+        private readonly IPsiTableRepository _psiTableRepository;
+
+        public HPTLog(Func<ILogDataSource, ILogDataTable> dataTableFactory, IAtmosphericDataFile atmosphericDataFile, IPsiTableRepository psiTableRepository)
+            : base(dataTableFactory)
         {
+            _atmosphericDataFile = atmosphericDataFile;
+            _psiTableRepository = psiTableRepository;
         }
 
         /// <summary>
         /// The text of the response file, null when the log has none.
         /// </summary>
-        public string RspText { get; private set; }
+        public string RspText
+        {
+            get { return _atmosphericDataFile.RspText; }
+        }
 
         /// <summary>
         /// The dissipation tests, null when the log has none.
@@ -29,9 +35,8 @@ namespace Fennoro.Log.Data
         public override void InitLog(string path, LogTableDefinition definition, string folder, string name, string description)
         {
             base.InitLog(path, definition, folder, name, description);
-            RspText = LogArchive.ReadText(path, entry => entry.EndsWith(".dsp.rsp", StringComparison.OrdinalIgnoreCase));
-            string dissipation = LogArchive.ReadText(path, entry => entry.EndsWith(".dsp", StringComparison.OrdinalIgnoreCase));
-            DissipationLog = dissipation == null ? null : Data.DissipationLog.Parse(dissipation);
+            _atmosphericDataFile.Initialize(path, folder, UnitSettings.GetCurrentUnit());
+            DissipationLog = _psiTableRepository.LoadDissipationLog(path, this, UnitSettings.GetCurrentUnit());
         }
 
         /// <summary>
@@ -39,24 +44,7 @@ namespace Fennoro.Log.Data
         /// </summary>
         public string ReadRspFile(string path)
         {
-            string text = File.ReadAllText(path);
-            if (!IsResponse(text))
-            {
-                return null;
-            }
-            RspText = text;
-            return text;
-        }
-
-        /// <summary>
-        /// A response file holds rows of time and pressure; its first row is the reading at the
-        /// surface.
-        /// </summary>
-        public static bool IsResponse(string text)
-        {
-            string first = LogArchive.SplitLines(text).FirstOrDefault(line => line.Trim().Length > 0);
-            return first != null && first.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)
-                .Count(value => float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out _)) >= 2;
+            return _atmosphericDataFile.ReadRspFile(path);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Fennoro.Log.Data
     /// <summary>
     /// A log read from its archive: where it lies, its name, its info text and its rows.
     /// </summary>
-    public class LogBase : Fennoro.Log.Log, ILogDataSource
+    public class LogBase : Fennoro.Log.Log, ILog, ILogDataSource
     {
         private readonly Func<ILogDataSource, ILogDataTable> _dataTableFactory;
 

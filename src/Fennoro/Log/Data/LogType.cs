@@ -12,5 +12,6 @@ namespace Fennoro.Log.Data
         OpticalEC,
         Oip,
         OipHpt,
+        FFDHpt,
     }
 }

@@ -18,6 +18,7 @@ namespace Fennoro.Log.Data
             { LogType.OpticalEC, new LogTypeSpecific(ColumnType.Depth, ColumnType.cdepth, ColumnType.RCOND, ColumnType.Fluorescence) },
             { LogType.Oip, new LogTypeSpecific(ColumnType.Depth, ColumnType.cdepth, ColumnType.Fluorescence) },
             { LogType.OipHpt, new LogTypeSpecific(ColumnType.Depth, ColumnType.cdepth, ColumnType.RCOND, ColumnType.Fluorescence, ColumnType.zLogHPT, ColumnType.Pressure, ColumnType.Flow) },
+            { LogType.FFDHpt, new LogTypeSpecific(ColumnType.Depth, ColumnType.cdepth, ColumnType.Fluorescence, ColumnType.zLogHPT, ColumnType.Pressure, ColumnType.Flow) },
         };
 
         /// <summary>
