@@ -25,10 +25,21 @@ namespace DataModel
     }
 
     /// <summary>
-    /// A series of values that graphs show.
+    /// A series of values that graphs show: the values of one column.
     /// </summary>
     public interface ISeriesData
     {
+        ColumnType ColumnType { get; }
+    }
+
+    public class SeriesData : BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD
+    {
+        public SeriesData(ColumnType columnType)
+        {
+            ColumnType = columnType;
+        }
+
+        public ColumnType ColumnType { get; }
     }
 
     /// <summary>
@@ -38,7 +49,7 @@ namespace DataModel
     {
     }
 
-    public class GraphData : IGraphData
+    public class GraphData : BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN.DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE
     {
     }
 }

@@ -6,6 +6,8 @@ using Fennoro.Apps.DisplayLog;
 using Fennoro.Log.Data;
 using Fennoro.Log.Data.Seismic;
 using Fennoro.Log.Graph;
+using BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN;
+using QUAREREX;
 using Unity;
 
 namespace DisplayLog
@@ -22,6 +24,8 @@ namespace DisplayLog
         private static readonly Dictionary<Type, Type> GraphTypes = new Dictionary<Type, Type>
         {
             { typeof(HydrostaticLog), typeof(HydrostaticLogGraph) },
+            { typeof(MipHptLog), typeof(MipHptLogGraph) },
+            { typeof(MPAABLIABLEBKOFNJOJGNGBJKHEMOEELOGAG), typeof(DLJNJJAIAMONEMFNDIODPAJOEECEGCBKFFMF) },
         };
 
         public static IUnityContainer Build()
@@ -40,11 +44,18 @@ namespace DisplayLog
 
             // Graphs: the graph of a log is made for the log's class and set on the log.
             container.RegisterSingleton<IGraphData, GraphData>();
+            container.RegisterFactory<DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE>(c => c.Resolve<IGraphData>());
             container.RegisterType<ISingleLogStackedGraphSettings, SingleLogStackedGraphSettings>();
             container.RegisterType<IHydrostaticChartStore, HydrostaticChartStore>();
             container.RegisterInstance<Func<IDissipationLog, IParentLogGraph, DissipationLogGraph>>((log, parent) => new DissipationLogGraph(log, parent));
-            container.RegisterInstance<Func<ILogDataSource, ILogStackedGraph>>(source =>
-                ((LogStackedGraphBase)container.Resolve(GraphTypes[source.GetType()])).InitBaseLog((ILog)source));
+            Func<ILogDataSource, ILogStackedGraph> graphFactory = source =>
+                ((LogStackedGraphBase)container.Resolve(GraphTypes[source.GetType()])).InitBaseLog((ILog)source);
+            container.RegisterInstance(graphFactory);
+
+            // MIP/HPT and OIP/HPT logs and graphs: the parts they name otherwise.
+            container.RegisterInstance<Func<KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, PLIOGPENHGGGNAANGMPCJGPLEPKCNDKBBOLH>>(source => new PLIOGPENHGGGNAANGMPCJGPLEPKCNDKBBOLH());
+            container.RegisterInstance<Func<KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, ILogStackedGraph>>(graphFactory);
+            container.RegisterInstance<Func<OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON, LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ>>(response => new LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ(response));
 
             // Log merging.
             container.RegisterInstance<Func<FileWriterBase>>(() => new FileWriterBase());

@@ -50,8 +50,4 @@ namespace LogModel
     public class DetectorLog
     {
     }
-
-    public class Detector
-    {
-    }
 }

@@ -3,6 +3,12 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Microsoft.Win32;
+using FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH = Fennoro.Log.Data.IHydrostaticSource;
+using IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF = Fennoro.Log.Data.IHydrostaticData;
+using MIFGEGLOBJALPJBIMGMCKAFPHEIEBPPDCNHL = Fennoro.Log.Data.IPsiTableRepository;
+using BDABHCANPFJMFCKKKPAGJMLOHIGIJKJJBHKC = Fennoro.Log.Data.IAtmosphericDataFile;
+using NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK = Fennoro.Log.Data.IDissipationLog;
+using NCBFELHKHAHEFHLNCLHBGGNJEOGIFLIJOALN = Fennoro.Log.Data.ITdPressureStore;
 namespace QUAREREX
 {
     /// <summary>

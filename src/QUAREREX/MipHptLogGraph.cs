@@ -3,8 +3,16 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Fennoro.Log.Graph;
 using BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN;
-using Microsoft.Practices.Unity;
+using Unity;
 using DEFLDJCNNICBGNPGEMNBCLDHKCAOHHABIMMO;
+using FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH = Fennoro.Log.Data.IHydrostaticSource;
+using IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF = Fennoro.Log.Data.IHydrostaticData;
+using NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK = Fennoro.Log.Data.IDissipationLog;
+using NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB = Fennoro.Log.Data.SwlPoint;
+using ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC = Fennoro.Log.Graph.IParentLogGraph;
+using DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC = Fennoro.Log.Graph.DissipationLogGraph;
+using MIOEDDNCLKGPLFJPJFALNLOPNLGCNCADPFFE = Fennoro.Log.Graph.IHydrostaticChartStore;
+using FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH = Fennoro.Log.Graph.IStaticPressureOverlayGraph;
 
 namespace QUAREREX
 {

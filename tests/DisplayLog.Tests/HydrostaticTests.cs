@@ -172,8 +172,8 @@ namespace DisplayLog.Tests
                 HydrostaticLogGraph graph = GraphOf(container, LoadLog(container, Archive(folder, "ffd", "ffdhpt.log")));
                 var input = new StaticPressureInput();
                 var result = new StaticPressureResult();
-                var depth = new Series();
-                var psi = new Series();
+                var depth = new SeriesData(ColumnType.Depth);
+                var psi = new SeriesData(ColumnType.Pressure);
 
                 graph.UpdateStaticPressureNodesOverlay(input, depth, psi, result);
 
@@ -182,10 +182,6 @@ namespace DisplayLog.Tests
                 Assert.Same(psi, store.PsiSeries);
                 Assert.Same(result, store.Result);
             }
-        }
-
-        private class Series : ISeriesData
-        {
         }
     }
 }
