@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using EFMNBNGDODGOEADJJLEABIEKOHJJIBJBHGKC = Fennoro.Log.Data.Unit;
 
 namespace BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN
 {

@@ -43,13 +43,22 @@ namespace DataModel
     }
 
     /// <summary>
-    /// What the graphs share.
+    /// What the graphs share: the value types they can show.
     /// </summary>
     public interface IGraphData
     {
+        IList<ISeriesData> ValueTypes { get; }
+
+        void AddValueType(ISeriesData valueType);
     }
 
-    public class GraphData : BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN.DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE
+    public class GraphData : BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN.DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE, LogModel.ILogService
     {
+        public IList<ISeriesData> ValueTypes { get; } = new List<ISeriesData>();
+
+        public void AddValueType(ISeriesData valueType)
+        {
+            ValueTypes.Add(valueType);
+        }
     }
 }

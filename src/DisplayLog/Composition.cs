@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using DataModel;
 using DisplayLog.Displayables.DisplayLogs;
+using DisplayLog.Logs;
 using Fennoro.Apps.DisplayLog;
 using Fennoro.Log.Data;
 using Fennoro.Log.Data.Seismic;
 using Fennoro.Log.Graph;
+using Fennoro.Log.Model;
 using BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN;
 using QUAREREX;
 using Unity;
@@ -26,6 +28,8 @@ namespace DisplayLog
             { typeof(HydrostaticLog), typeof(HydrostaticLogGraph) },
             { typeof(MipHptLog), typeof(MipHptLogGraph) },
             { typeof(MPAABLIABLEBKOFNJOJGNGBJKHEMOEELOGAG), typeof(DLJNJJAIAMONEMFNDIODPAJOEECEGCBKFFMF) },
+            { typeof(SingleBaseLog), typeof(SingleStackedGraphLog) },
+            { typeof(CLog), typeof(CSingleLogStackedGraph) },
         };
 
         public static IUnityContainer Build()
@@ -45,12 +49,14 @@ namespace DisplayLog
             // Graphs: the graph of a log is made for the log's class and set on the log.
             container.RegisterSingleton<IGraphData, GraphData>();
             container.RegisterFactory<DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE>(c => c.Resolve<IGraphData>());
+            container.RegisterFactory<LogModel.ILogService>(c => c.Resolve<IGraphData>());
             container.RegisterType<ISingleLogStackedGraphSettings, SingleLogStackedGraphSettings>();
             container.RegisterType<IHydrostaticChartStore, HydrostaticChartStore>();
             container.RegisterInstance<Func<IDissipationLog, IParentLogGraph, DissipationLogGraph>>((log, parent) => new DissipationLogGraph(log, parent));
             Func<ILogDataSource, ILogStackedGraph> graphFactory = source =>
                 ((LogStackedGraphBase)container.Resolve(GraphTypes[source.GetType()])).InitBaseLog((ILog)source);
             container.RegisterInstance(graphFactory);
+            container.RegisterInstance<Func<LogModel.IGraphLog, ILogStackedGraph>>(graphFactory);
 
             // MIP/HPT and OIP/HPT logs and graphs: the parts they name otherwise.
             container.RegisterInstance<Func<KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, PLIOGPENHGGGNAANGMPCJGPLEPKCNDKBBOLH>>(source => new PLIOGPENHGGGNAANGMPCJGPLEPKCNDKBBOLH());
@@ -66,6 +72,16 @@ namespace DisplayLog
             // Seismic logs and their printed report.
             container.RegisterInstance<Func<IReferenceLog, DisplayPrintObject>>(log =>
                 new DisplayPrintObject(log, container.Resolve<LogDataSource>(), container.Resolve<UnitChangeListener>()));
+
+            // Value types: each registered under its name, added to what the graphs share by the
+            // registrar, which the start runs once.
+            foreach (var valueType in FBIOJOBICCBDAOLNANLNFMFLNIPFIPANOLOF.KMBOCCHONBBEBFJKDIIHNFFLKKLPIEGENPBK)
+            {
+                container.RegisterInstance<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>(valueType.Key, new SeriesData(valueType.Value));
+            }
+            container.RegisterSingleton<GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB, DNOKHCINLDMLBPJFFBLEDPJLHGMIJCOMHJDP>();
+            container.RegisterInstance<Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, UnitConverter>>(valueType =>
+                container.Resolve<LogDataSource>().GetProperties()[valueType.ColumnType].GetConverter());
 
             return container;
         }

@@ -1,5 +1,7 @@
 using System;
 using System.Windows.Forms;
+using QUAREREX;
+using Unity;
 
 namespace DisplayLog
 {
@@ -9,8 +11,9 @@ namespace DisplayLog
         private static void Main()
         {
             Application.EnableVisualStyles();
-            using (Composition.Build())
+            using (IUnityContainer container = Composition.Build())
             {
+                container.Resolve<GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB>().Initialize();
                 frmDisplayLog.Display();
             }
         }

@@ -1,5 +1,6 @@
 using System;
 using BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN;
+using HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ = Fennoro.Log.Data.UnitConverter;
 
 namespace DisplayLog.Converters
 {

@@ -1,9 +1,11 @@
 using System;
 using System.ComponentModel;
 
-using Microsoft.Practices.Unity;
+using Unity;
 using Fennoro.Graph;
 using Fennoro.Log.Model;
+using ILogGraphHost = DataModel.ILogDataSource;
+using IGraphContext = DataModel.IGraphData;
 
 namespace Fennoro.Log.Graph
 {
