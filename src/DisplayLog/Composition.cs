@@ -46,7 +46,7 @@ namespace DisplayLog
             container.RegisterType<ITdPressureStore, TdPressureStore>();
             container.RegisterInstance<Func<IHydrostaticSource, IHydrostaticData>>(source => new HydrostaticData(source));
 
-            // Graphs: the graph of a log is made for the log's class and set on the log.
+            // Graphs: the graph of a log is made for the log's class and initialised on the log.
             container.RegisterSingleton<IGraphData, GraphData>();
             container.RegisterFactory<DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE>(c => c.Resolve<IGraphData>());
             container.RegisterFactory<LogModel.ILogService>(c => c.Resolve<IGraphData>());
