@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using DisplayLog;
 using Fennoro.Apps.DisplayLog.LogMerge;
 using Fennoro.Log.Data;
@@ -118,11 +119,12 @@ namespace DisplayLog.Tests
                 Assert.True(tool.SetLog1(HptArchive(folder, "one", Depths, 10, new Dictionary<string, string>
                 {
                     { "one.dsp.rsp", "0 14.7" }, { "one.dsp", dsp1 },
-                    { "image1.000j.json", "{}" }, { "image5.000j.json", "{}" }, { "image00lf.json", "{}" },
+                    { "image1_5000j.json", "{}" }, { "image3_2550j.json", "{}" }, { "image00lf.json", "{}" },
                 })));
+                // Image names carry their depth with '_' for the decimal point: 2.00, 4.50 and 5.
                 Assert.True(tool.SetLog2(HptArchive(folder, "two", Depths, 100, new Dictionary<string, string>
                 {
-                    { "two.dsp.rsp", "0 14.5" }, { "two.dsp", dsp2 }, { "image2.000j.json", "{}" }, { "image5.000j.json", "{}" },
+                    { "two.dsp.rsp", "0 14.5" }, { "two.dsp", dsp2 }, { "image2_0000j.json", "{}" }, { "image4_5000j.json", "{}" }, { "image500j.json", "{}" },
                 })));
                 tool.DepthCutoff = 3;
                 Assert.True(tool.SetOutput(folder.File("merged")));
@@ -133,7 +135,7 @@ namespace DisplayLog.Tests
                 Assert.Equal(1, tablesChanged);
 
                 string merged = folder.File("merged.zip");
-                Assert.Equal("image1.000j.json image5.000j.json merged.dsp merged.dsp.rsp merged.dspeqv.rsp merged.hpt.log merged.nfo", LogFiles.Entries(merged));
+                Assert.Equal("image1_5000j.json image4_5000j.json image500j.json merged.dsp merged.dsp.rsp merged.dspeqv.rsp merged.hpt.log merged.nfo", LogFiles.Entries(merged));
                 var log = (HPTLog)Composition.Build().Resolve<LogCreator>().GetHptLog(merged);
                 Assert.Equal(LogType.Hpt, log.LogType);
                 Assert.Equal(new[] { 0f, 1, 2, 3, 3, 4, 5, 6 }, log.DataTable.Select(r => r[0]));
@@ -144,6 +146,40 @@ namespace DisplayLog.Tests
                 Assert.Equal("0 14.5", LogFiles.Text(merged, "merged.dspeqv.rsp"));
                 Assert.Equal(new[] { 2f, 5f }, log.DissipationLog.Cases.Select(c => c[0].Depth));
                 Assert.Equal(LogFiles.Dissipation(1, 5, 4.5f), log.DissipationLog.Cases[1][0].DataTable[1]);
+            }
+        }
+
+        [Fact]
+        public void SecondMergeOntoTheSameOutputReplacesItWithRenamedImagesAndTheChosenResponse()
+        {
+            using (var folder = new TempFolder())
+            {
+                var tool = NewTool();
+                string log1 = HptArchive(folder, "one", Depths, 10);
+                string log2 = HptArchive(folder, "two", Depths, 100, new Dictionary<string, string> { { "image1_5000j.json", "{}" } });
+                File.WriteAllText(folder.File("chosen.rsp"), "0 14.2");
+                string output = folder.File("merged");
+                Assert.True(tool.SetLog1(log1));
+                Modal.Steps(Modal.Click("No"));
+                Assert.True(tool.SetLog2(log2));
+                Assert.True(tool.SetOutput(output));
+                Assert.True(tool.PerformMerge());
+
+                Assert.True(tool.SetLog1(log1));
+                ModalRun run = Modal.Steps(Modal.Click("Yes"), Modal.ChooseFile(folder.File("chosen.rsp")));
+                Assert.True(tool.SetLog2(log2));
+                Assert.Equal(2, run.StepsRun);
+                tool.MergeType = LogMergeType.Appended;
+                Assert.True(tool.SetOutput(output));
+                Assert.True(tool.PerformMerge());
+
+                // Log 2 moves down by log 1's last depth, 6 ft, and its still with it.
+                string merged = folder.File("merged.zip");
+                Assert.Equal("image7_5000j.json merged.dsp merged.dsp.rsp merged.dspeqv.rsp merged.hpt.log merged.nfo", LogFiles.Entries(merged));
+                Assert.Equal("0 14.2", LogFiles.Text(merged, "merged.dspeqv.rsp"));
+                var log = Composition.Build().Resolve<LogCreator>().GetHptLog(merged);
+                Assert.Equal(13, log.DataTable.Count);
+                Assert.Contains("Log2 Depth Offset: 6ft", log.InfText);
             }
         }
 
@@ -212,18 +248,22 @@ namespace DisplayLog.Tests
                 Assert.False(tool.SetLog1(log));
                 Assert.Empty(cancelled.Unexpected);
 
+                // Only the types whose data file the merge can write are offered.
+                var offered = new List<string>();
                 Modal.Steps(form =>
                 {
+                    offered.AddRange(Modal.All<ListBox>(form).Single().Items.Cast<string>());
                     ((LogTypeDialog)form).SelectedIndex = (int)LogType.Hpt;
                     Modal.Click("OK")(form);
                 });
                 Assert.True(tool.SetLog1(log));
                 Assert.Equal(LogTypeSpecific.For(LogType.Hpt).ColumnTypes, columns);
+                Assert.Equal(new[] { "EC", "Mip", "Hpt", "MipHpt", "OpticalEC", "Oip", "OipHpt" }, offered);
             }
         }
 
         [Fact]
-        public void LasFileIsReadWithItsNullValuesAsNaN()
+        public void LasFilesAreReadWithTheirNullValuesAsNaNAndMergedIntoAnArchive()
         {
             using (var folder = new TempFolder())
             {
@@ -241,6 +281,16 @@ namespace DisplayLog.Tests
 
                 Assert.Equal(new[] { 1f, 0.3048f, 0.5f, 11f, float.NaN }, preview.Log1Data[0]);
                 Assert.Equal(new[] { 2f, 0.6096f, 1.5f, 12f, 2f }, preview.Log1Data[1]);
+
+                string las2 = folder.File("deeper.las");
+                File.WriteAllText(las2, File.ReadAllText(las).Replace(" 1.0 0.3048", " 3.0 0.9144").Replace(" 2.0 0.6096", " 4.0 1.2192"));
+                Assert.True(tool.SetLog2(las2));
+                tool.DepthCutoff = 1;
+                Assert.True(tool.SetOutput(folder.File("merged")));
+                Assert.True(tool.PerformMerge());
+                var merged = Composition.Build().Resolve<LogCreator>().GetHptLog(folder.File("merged.zip"));
+                Assert.Equal(new[] { 1f, 3, 4 }, merged.DataTable.Select(r => r[0]));
+                Assert.Contains("No log information available", merged.InfText);
             }
         }
     }

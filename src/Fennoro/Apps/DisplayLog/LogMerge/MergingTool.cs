@@ -89,6 +89,7 @@ namespace Fennoro.Apps.DisplayLog.LogMerge
             else
             {
                 this._output = log;
+                File.Delete(Path.ChangeExtension(log, ".zip"));
                 return true;
             }
         }
@@ -331,13 +332,15 @@ namespace Fennoro.Apps.DisplayLog.LogMerge
 #pragma warning disable CA1806 // Do not ignore method results
             Func<FennoroLogType> GetLogType = () =>
             {
-                using (var d = new LogTypeDialog())
+                // Only the types whose data file the merge can write are offered.
+                var types = _logTypes.Types.Where(type => CustomLogFactory.Extensions.ContainsKey(type.LogType)).ToList();
+                using (var d = new LogTypeDialog(types.Select(type => type.LogType)))
                 {
                     // Cancelling the type dialog throws, and the catch below returns null without
                     // showing a message.
                     if (d.ShowDialog() != DialogResult.OK)
                         throw new OperationCanceledException();
-                    return _logTypes.Types[d.SelectedIndex];
+                    return types[d.SelectedIndex];
                 }
             };
 #pragma warning restore CA1806 // Do not ignore method results
@@ -546,7 +549,7 @@ namespace Fennoro.Apps.DisplayLog.LogMerge
                 {
                     if(this.MergeType == LogMergeType.Composite)
                     {
-                        var match = Regex.Match(image, @"(?<=image)\d*(\.\d*)?(?=(00|50|100)(u|d)?(lf|j|sp))");
+                        var match = Regex.Match(image, @"(?<=image)\d*(_\d*)?(?=(00|50|100)(u|d)?(lf|j|sp))");
                         if(match.Success)
                         {
                             char chrDecSeperator = Convert.ToChar(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
@@ -583,7 +586,7 @@ namespace Fennoro.Apps.DisplayLog.LogMerge
                 {
                     if (this.MergeType == LogMergeType.Composite)
                     {
-                        var match = Regex.Match(image, @"(?<=image)\d*(\.\d*)?(?=(00|50|100)(u|d)?(lf|j|sp))");
+                        var match = Regex.Match(image, @"(?<=image)\d*(_\d*)?(?=(00|50|100)(u|d)?(lf|j|sp))");
                         if (match.Success)
                         {
                             char chrDecSeperator = Convert.ToChar(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
@@ -598,7 +601,7 @@ namespace Fennoro.Apps.DisplayLog.LogMerge
                     }
                     else
                     {
-                        var match = Regex.Match(image, @"(?<=image)\d*(\.\d*)?(?=(00|50|100)(u|d)?(lf|j|sp))");
+                        var match = Regex.Match(image, @"(?<=image)\d*(_\d*)?(?=(00|50|100)(u|d)?(lf|j|sp))");
                         if (match.Success)
                         {
                             char chrDecSeperator = Convert.ToChar(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
@@ -606,7 +609,7 @@ namespace Fennoro.Apps.DisplayLog.LogMerge
                             // nearest twentieth. For example, 10.3 + 39.5 = 49.8, which is written
                             // as "49_80" because '_' replaces the decimal separator in file names.
                             var oldDepth = Math.Round((float.Parse(match.Value.Replace('_', chrDecSeperator)) + Log2DepthOffset) * 20) / 20d;//round to the nearest twentieth
-                            var newFilename = Regex.Replace(image, @"(?<=image)\d*(\.\d*)?(?=(00|50|100)(u|d)?(lf|j|sp))", oldDepth.ToString("0.00").Replace(chrDecSeperator, '_'));
+                            var newFilename = Regex.Replace(image, @"(?<=image)\d*(_\d*)?(?=(00|50|100)(u|d)?(lf|j|sp))", oldDepth.ToString("0.00").Replace(chrDecSeperator, '_'));
 
                             File.Move(image, Path.Combine(dest, Path.GetFileName(newFilename)));
                         }
@@ -640,11 +643,19 @@ namespace Fennoro.Apps.DisplayLog.LogMerge
                 File.Move(logRspFile, Path.Combine(dest, Path.ChangeExtension(Path.GetFileName(_output), "dsp.rsp")));
             }
 
+            // A log whose archive holds no response file keeps the one the user chose, under the
+            // same name.
+            if (logDspFiles1.Length == 0 && this._log1 is HPTLog hptLog1 && hptLog1.RspText != null)
+                File.WriteAllText(Path.Combine(dest, Path.ChangeExtension(Path.GetFileName(_output), "dsp.rsp")), hptLog1.RspText);
+
             //log2 response file
             foreach (var logRspFile in logDspFiles2)
             {
                 File.Move(logRspFile, Path.Combine(dest, Path.ChangeExtension(Path.GetFileName(_output), "dspeqv.rsp")));
             }
+
+            if (logDspFiles2.Length == 0 && this._log2 is HPTLog hptLog2 && hptLog2.RspText != null)
+                File.WriteAllText(Path.Combine(dest, Path.ChangeExtension(Path.GetFileName(_output), "dspeqv.rsp")), hptLog2.RspText);
         }
 
         private void MergeDissipationFile(string dest)
@@ -777,6 +788,8 @@ namespace Fennoro.Apps.DisplayLog.LogMerge
             }
             while (tempFolder == null);
             
+            // A log that is no archive, such as a LAS file, has nothing to unpack.
+            if (ZipFile.IsZipFile(log?.FilePath))
             using (ZipFile z = new ZipFile(log?.FilePath))
             {
                     foreach (ZipEntry entry in z)
