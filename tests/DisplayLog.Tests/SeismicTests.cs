@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using DisplayLog;
 using DisplayLog.Filters;
 using Fennoro.Apps.DisplayLog;
@@ -267,6 +268,32 @@ namespace DisplayLog.Tests
                 cancelled.PrintController = preview = new PreviewPrintController();
                 Modal.Steps(Modal.Click("Cancel"));
                 cancelled.Print();
+                Assert.Empty(preview.GetPreviewPageInfo());
+            }
+        }
+
+        [Fact]
+        public void ReportOfALogWithNoPicksCannotBeConfirmedAndPrintsNoPage()
+        {
+            using (var folder = new TempFolder())
+            {
+                IUnityContainer container = Composition.Build();
+                ShearWaveLog log = LoadLog(container, TestFolder(folder, Depths));
+                DisplayPrintObject report = container.Resolve<Func<IReferenceLog, DisplayPrintObject>>()(log);
+                var preview = new PreviewPrintController();
+                report.PrintController = preview;
+                bool confirmed = true;
+                ModalRun settings = Modal.Steps(form =>
+                {
+                    Modal.Click("OK")(form);
+                    confirmed = form.DialogResult == DialogResult.OK;
+                    Modal.Click("Cancel")(form);
+                });
+
+                report.Print();
+
+                Assert.Equal(1, settings.StepsRun);
+                Assert.False(confirmed);
                 Assert.Empty(preview.GetPreviewPageInfo());
             }
         }

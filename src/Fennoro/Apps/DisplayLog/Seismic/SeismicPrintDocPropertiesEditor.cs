@@ -33,6 +33,11 @@ namespace Fennoro.Apps.DisplayLog.Seismic
             Controls.AddRange(new Control[] { seriesBox, graph, table, waves });
         }
 
+        /// <summary>
+        /// Whether a series is chosen; a report prints only for one.
+        /// </summary>
+        public bool SeriesChosen => seriesBox.SelectedIndex >= 0;
+
         public void Apply()
         {
             document.SelectedPointCollection = seriesBox.SelectedIndex < 0 ? null : series[seriesBox.SelectedIndex];
