@@ -1,5 +1,8 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
@@ -10,7 +13,7 @@ namespace DisplayLog
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static object LoadObject()
         {
-            var formatter = new BinaryFormatter();
+            var formatter = new BinaryFormatter { Binder = new StoredTypesBinder() };
             string fileName;
             using (var ofd = new OpenFileDialog())
             {
@@ -47,6 +50,34 @@ namespace DisplayLog
             {
                 formatter.Serialize(stream, value);
                 stream.Close();
+            }
+        }
+
+        /// <summary>
+        /// Lets a file rebuild only plain values: primitives, strings, dates, arrays and lists of
+        /// them, and this program's own types. Any other type that a file names is refused before
+        /// it is made.
+        /// </summary>
+        private sealed class StoredTypesBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !IsStoredType(type))
+                {
+                    throw new SerializationException(string.Format("The file holds a type that is not loaded: {0}", typeName));
+                }
+                return type;
+            }
+
+            private static bool IsStoredType(Type type)
+            {
+                if (type.IsArray)
+                    return IsStoredType(type.GetElementType());
+                if (type.IsGenericType)
+                    return type.GetGenericTypeDefinition() == typeof(List<>) && IsStoredType(type.GetGenericArguments()[0]);
+                return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime)
+                    || type == typeof(TimeSpan) || type == typeof(Guid) || type.Assembly == typeof(ObjectFileStorage).Assembly;
             }
         }
     }

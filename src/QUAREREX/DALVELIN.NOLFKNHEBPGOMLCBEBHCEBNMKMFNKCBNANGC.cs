@@ -157,9 +157,9 @@ namespace QUAREREX
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
-            // The graph owns the log and disposes it before the base; this throws if no log was
-            // ever initialized.
-            oipLog.Dispose();
+            // The graph owns the log and disposes it, if one was ever initialized, before the
+            // base.
+            oipLog?.Dispose();
             base.Dispose(disposing);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -93,8 +93,8 @@ namespace DisplayLog.Tests
                 tool.DepthCutoff = 3;
                 Assert.Equal(7, preview.Log1Data.Count);
                 Assert.Equal(7, preview.Log2Data.Count);
-                Assert.Equal(new[] { 0f, 1, 2, 3, 3, 4, 5, 6 }, preview.OutputData.Select(r => r[0]));
-                Assert.Equal(new[] { 10f, 11, 12, 13, 103, 104, 105, 106 }, preview.OutputData.Select(r => r[3]));
+                Assert.Equal(new[] { 0f, 1, 2, 3, 4, 5, 6 }, preview.OutputData.Select(r => r[0]));
+                Assert.Equal(new[] { 10f, 11, 12, 13, 104, 105, 106 }, preview.OutputData.Select(r => r[3]));
 
                 // Appended: log 2 moves down by log 1's last depth, 6 ft; its first row, at 6.02 ft,
                 // folds into log 1's last row, taking its values but for the missing flow.
@@ -138,8 +138,8 @@ namespace DisplayLog.Tests
                 Assert.Equal("image1_5000j.json image4_5000j.json image500j.json merged.dsp merged.dsp.rsp merged.dspeqv.rsp merged.hpt.log merged.nfo", LogFiles.Entries(merged));
                 var log = (HPTLog)Composition.Build().Resolve<LogCreator>().GetHptLog(merged);
                 Assert.Equal(LogType.Hpt, log.LogType);
-                Assert.Equal(new[] { 0f, 1, 2, 3, 3, 4, 5, 6 }, log.DataTable.Select(r => r[0]));
-                Assert.Equal(LogFiles.Hpt(3, 103), log.DataTable[4]);
+                Assert.Equal(new[] { 0f, 1, 2, 3, 4, 5, 6 }, log.DataTable.Select(r => r[0]));
+                Assert.Equal(LogFiles.Hpt(3, 13), log.DataTable[3]);
                 Assert.Contains("Cutoff Depth: 3ft", log.InfText);
                 Assert.Contains("LOG 1 INFORMATION:\r\nLog one", log.InfText.Replace(System.Environment.NewLine, "\r\n"));
                 Assert.Equal("0 14.7", log.RspText);

@@ -209,6 +209,11 @@ namespace DisplayLog.Tests
                 graph.Dispose();
                 Assert.Empty(log.StillArray);
                 Assert.True(graph.Graph.IsDisposed);
+
+                // A graph that never got its log, as after a failed load, is disposed all the same.
+                var unloaded = container.Resolve<DLJNJJAIAMONEMFNDIODPAJOEECEGCBKFFMF>();
+                unloaded.Dispose();
+                Assert.True(unloaded.Graph.IsDisposed);
             }
         }
     }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
@@ -152,6 +154,11 @@ namespace DisplayLog.Tests
                 // Fewer than two intervals within the cutoff give no average.
                 log.CutoffDepth = 12;
                 Assert.True(float.IsNaN(log.GetReciprocalAveragedVelocity(0, out _, out _, out _, out _)));
+
+                // A series with no picks yet, beside one with picks, has no velocities either.
+                log.ArrivalSeriesCollection.Add(new ShearWaveArrivalPointCollection("B", log.HorizontalOffset));
+                Assert.True(float.IsNaN(log.GetReciprocalAveragedVelocity(1, out _, out _, out least, out greatest)));
+                Assert.Equal(new[] { float.NaN, float.NaN }, new[] { least, greatest });
             }
         }
 
@@ -192,6 +199,15 @@ namespace DisplayLog.Tests
                 Assert.Equal(average, log.GetShearWaveVsFromRow(row5, 0));
                 log.CutoffDepth = 12;
                 Assert.True(float.IsNaN(log.GetShearWaveVsFromRow(row15, 0)));
+
+                // A series whose pick at 10 ft has no time has the shortest interval there but no
+                // velocity: the others decide.
+                log.ArrivalSeriesCollection.Add(new ShearWaveArrivalPointCollection("C", log.HorizontalOffset)
+                {
+                    new ShearWaveArrivalPoint(7, 12), new ShearWaveArrivalPoint(10, float.NaN),
+                });
+                Assert.Equal(B10, log.GetShearWaveVelocityFromRow(ColumnTypeRel.Min, row10, 0));
+                Assert.Equal((A10 + B10) / 2, log.GetShearWaveVelocityFromRow(ColumnTypeRel.Alias, row10, 0), 3);
             }
         }
 
@@ -262,7 +278,29 @@ namespace DisplayLog.Tests
                 report.Print();
                 Assert.Empty(again.Unexpected);
                 Assert.Equal(pages, preview.GetPreviewPageInfo().Length);
+                Image lastTablePage = preview.GetPreviewPageInfo()[pages - 2].Image;
                 report.Dispose();
+
+                // With the graph left out, the table's last page, summary rows included, is the
+                // same as before.
+                DisplayPrintObject tableOnly = container.Resolve<Func<IReferenceLog, DisplayPrintObject>>()(log);
+                tableOnly.PrintController = preview = new PreviewPrintController();
+                Modal.Steps(form =>
+                {
+                    Modal.All<CheckBox>(form).First(c => c.Text == "Velocity graph").Checked = false;
+                    Modal.Click("OK")(form);
+                });
+                tableOnly.Print();
+                Assert.Equal(pages - 1, preview.GetPreviewPageInfo().Length);
+                Func<Image, byte[]> png = image =>
+                {
+                    using (var stream = new MemoryStream())
+                    {
+                        image.Save(stream, ImageFormat.Png);
+                        return stream.ToArray();
+                    }
+                };
+                Assert.True(png(lastTablePage).SequenceEqual(png(preview.GetPreviewPageInfo()[pages - 3].Image)));
 
                 DisplayPrintObject cancelled = container.Resolve<Func<IReferenceLog, DisplayPrintObject>>()(log);
                 cancelled.PrintController = preview = new PreviewPrintController();
@@ -273,7 +311,7 @@ namespace DisplayLog.Tests
         }
 
         [Fact]
-        public void ReportOfALogWithNoPicksCannotBeConfirmedAndPrintsNoPage()
+        public void SeriesWithNoPicksCannotBeConfirmedAloneButPrintsBesideOneWithPicks()
         {
             using (var folder = new TempFolder())
             {
@@ -295,6 +333,20 @@ namespace DisplayLog.Tests
                 Assert.Equal(1, settings.StepsRun);
                 Assert.False(confirmed);
                 Assert.Empty(preview.GetPreviewPageInfo());
+
+                // A series with no picks yet, chosen beside one with picks, prints its three pages.
+                AddSeries(log, "A", 10, 20);
+                log.ArrivalSeriesCollection.Add(new ShearWaveArrivalPointCollection("B", log.HorizontalOffset));
+                DisplayPrintObject empty = container.Resolve<Func<IReferenceLog, DisplayPrintObject>>()(log);
+                empty.PrintController = preview = new PreviewPrintController();
+                Modal.Steps(form =>
+                {
+                    Modal.All<ComboBox>(form).First().SelectedIndex = 1;
+                    Modal.Click("OK")(form);
+                });
+                empty.Print();
+                Assert.Equal("B", empty.SelectedPointCollection.Name);
+                Assert.Equal(3, preview.GetPreviewPageInfo().Length);
             }
         }
 

@@ -3,6 +3,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using DisplayLog.Helpers;
 using Fennoro.Components.Graphing;
@@ -62,6 +64,14 @@ namespace DisplayLog.Tests
 
                 Modal.Steps(Modal.ChooseFile(file));
                 Assert.Equal(new[] { "depth", "pressure" }, ObjectFileStorage.LoadObject());
+
+                // A file that names any other type is refused, not rebuilt.
+                using (var stream = File.Create(file))
+                {
+                    new BinaryFormatter().Serialize(stream, new Version(1, 2));
+                }
+                Modal.Steps(Modal.ChooseFile(file));
+                Assert.Throws<SerializationException>(() => ObjectFileStorage.LoadObject());
             }
         }
 

@@ -171,16 +171,16 @@ namespace Fennoro.Apps.DisplayLog
                         (float)m_VelocityConverter.ConvertFromNative(r.Velocity));
                 }
 
-                // One past the floor of the deepest converted depth, e.g. 37.4 gives 38.
-                lineObject.Add((float)(Math.Floor(m_DepthConverter.ConvertFromNative(velocityObjects.Max(x => x.EndDepth)) + 1)), float.NaN);
+                // One past the floor of the deepest converted depth, e.g. 37.4 gives 38; 1 for a
+                // series with no picks yet.
+                lineObject.Add((float)(Math.Floor(m_DepthConverter.ConvertFromNative(velocityObjects.Select(x => x.EndDepth).DefaultIfEmpty(0).Max()) + 1)), float.NaN);
 
                 lineObject = newGraph.GraphLines.AddNewGraphLine();
                 float referenecTime, sampleDepthAtRefTime, correlationValueMax, correlationValueAtRefTime;
 
-                // Besides drawing, this stores the average velocity and seismic depth that the
-                // table's summary rows print, so the graph page has to run before the table. When
-                // the graph is turned off, those rows show the values left from an earlier run, or
-                // 0 on a new object.
+                // Besides drawing, this stores the average velocity and seismic depth in the fields
+                // that the table's summary rows print; the table works them out again from its own
+                // velocities, so it needs no graph page before it.
                 m_AverageVelocityNative = SeismicProcessing.GetSampledRefTimeAndCorrelation(
                     velocityObjects, 100,
                     out referenecTime, out sampleDepthAtRefTime,
@@ -346,6 +346,11 @@ namespace Fennoro.Apps.DisplayLog
                     return false;
                 }
 
+                // The summary rows are worked out from these velocities, whether or not the graph
+                // page ran first.
+                m_AverageVelocity = (float)m_VelocityConverter.ConvertFromNative(SeismicProcessing.GetSampledRefTimeAndCorrelation(
+                    velocityObjects, 100, out _, out float seismicDepth, out _, out _));
+                m_SeismicDepth = (float)m_DepthConverter.ConvertFromNative(seismicDepth);
                 DrawSpannedCell(DisplayText.VelocityTableAverageWaveVelocityHeader + m_VelocityConverter.CurrentUnit.Symbol + DisplayText.CSVExportSecond, 4, index, 2);
                 drawCell(string.Format(DisplayText.CSVExportVelocityDistanceFormat, Math.Round(m_AverageVelocity, 2)), 6, index);
                 index++;

@@ -314,13 +314,12 @@ namespace Fennoro.Apps.DisplayLog.LogMerge
             if (depthIdx < 0)
                 return null;
 
-            // Log 1 keeps rows at or above the cutoff and log 2 keeps rows at or below it. Both
-            // tests include the cutoff itself, so a row at exactly that depth can appear once from
-            // each log.
+            // Log 1 keeps rows at or above the cutoff and log 2 keeps rows below it, so a row at
+            // exactly that depth comes from log 1 only, as images and dissipation tests do.
             var d_r30 = _log1?.DataTable.Where(row => row[depthIdx] <= this.DepthCutoff)
                 ?? new List<FloatRow>();
 
-            var d_r60 = _log2?.DataTable.Where(row => row[depthIdx] >= this.DepthCutoff)
+            var d_r60 = _log2?.DataTable.Where(row => row[depthIdx] > this.DepthCutoff)
                 ?? new List<FloatRow>();
 
             return d_r30.Concat(d_r60)
@@ -424,22 +423,29 @@ namespace Fennoro.Apps.DisplayLog.LogMerge
         {
             // Both source archives are unpacked first, because the response files and images are
             // moved out of their temporary folders into the merge folder. The three temporary
-            // folders are removed after zipping, whether or not the zip succeeded.
-            var logTmpPath1 = ExtractFiles(this._log1);
-            var logTmpPath2 = ExtractFiles(this._log2);
-            var mergeTmpPath = CreateFolder();
-            MergeNfo(mergeTmpPath);
-            CreateDataFile(mergeTmpPath);
-            MergeResponseFile(logTmpPath1, logTmpPath2, mergeTmpPath);
-            MergeDissipationFile(mergeTmpPath);
+            // folders are removed afterwards, whether or not the merge succeeded.
+            string logTmpPath1 = null, logTmpPath2 = null, mergeTmpPath = null;
+            bool ret;
+            try
+            {
+                logTmpPath1 = ExtractFiles(this._log1);
+                logTmpPath2 = ExtractFiles(this._log2);
+                mergeTmpPath = CreateFolder();
+                MergeNfo(mergeTmpPath);
+                CreateDataFile(mergeTmpPath);
+                MergeResponseFile(logTmpPath1, logTmpPath2, mergeTmpPath);
+                MergeDissipationFile(mergeTmpPath);
 
-            MergeImages(logTmpPath1, logTmpPath2, mergeTmpPath);
+                MergeImages(logTmpPath1, logTmpPath2, mergeTmpPath);
 
-            bool ret = WriteZipFile(mergeTmpPath);
-
-            DeleteTempPath(logTmpPath1);
-            DeleteTempPath(logTmpPath2);
-            DeleteTempPath(mergeTmpPath);
+                ret = WriteZipFile(mergeTmpPath);
+            }
+            finally
+            {
+                DeleteTempPath(logTmpPath1);
+                DeleteTempPath(logTmpPath2);
+                DeleteTempPath(mergeTmpPath);
+            }
 
             // State is cleared only on success, so a failed merge can be retried with the same
             // logs and settings.
@@ -788,21 +794,30 @@ namespace Fennoro.Apps.DisplayLog.LogMerge
             }
             while (tempFolder == null);
             
-            // A log that is no archive, such as a LAS file, has nothing to unpack.
-            if (ZipFile.IsZipFile(log?.FilePath))
-            using (ZipFile z = new ZipFile(log?.FilePath))
+            // A log that is no archive, such as a LAS file, has nothing to unpack. A failed
+            // extraction removes the folder before the error goes on.
+            try
             {
-                    foreach (ZipEntry entry in z)
-                    {
-                        // Every entry is checked before anything is extracted, so one entry that
-                        // points outside the folder aborts the whole extraction.
-                        if (!IsInsideFolder(tempFolder, entry.FileName))
+                if (ZipFile.IsZipFile(log?.FilePath))
+                using (ZipFile z = new ZipFile(log?.FilePath))
+                {
+                        foreach (ZipEntry entry in z)
                         {
-                            throw new InvalidDataException(string.Format("Archive entry {0} lies outside the extraction folder.", entry.FileName));
+                            // Every entry is checked before anything is extracted, so one entry that
+                            // points outside the folder aborts the whole extraction.
+                            if (!IsInsideFolder(tempFolder, entry.FileName))
+                            {
+                                throw new InvalidDataException(string.Format("Archive entry {0} lies outside the extraction folder.", entry.FileName));
+                            }
                         }
-                    }
 
-                    z.ExtractAll(tempFolder, ExtractExistingFileAction.OverwriteSilently);
+                        z.ExtractAll(tempFolder, ExtractExistingFileAction.OverwriteSilently);
+                }
+            }
+            catch
+            {
+                DeleteTempPath(tempFolder);
+                throw;
             }
 
             return tempFolder;

@@ -282,8 +282,8 @@ namespace Fennoro.Log.Data.Seismic
             our_vs_rec = objects.Select(x => x.Velocity).Where(x => !float.IsNaN(x)).DefaultIfEmpty(float.NaN).Min();
             // Enumerable.Max on floats treats NaN as lower than any number, so NaN velocities need
             // no filter here. Min returns NaN if any element is NaN, which is why the line above
-            // filters first.
-            our_vs_comp = objects.Select(x => x.Velocity).Max();
+            // filters first. With no velocities at all, both give NaN.
+            our_vs_comp = objects.Select(x => x.Velocity).DefaultIfEmpty(float.NaN).Max();
 
             var cut = objects.Where(x => x.EndDepth <= our_cutoff && !float.IsNaN(x.Velocity));
             // Fewer than two valid intervals within the cutoff gives NaN. The depth outputs stay
@@ -359,10 +359,10 @@ namespace Fennoro.Log.Data.Seismic
 
                 if (my_objects.Count() == 0) return float.NaN;
 
-                // The smallest valid interval across all series at this depth decides which series
-                // take part.
-                var my_min_interval = objects.Where(x => !float.IsNaN(x.Interval)).Min(x => x.Interval);
-                my_objects = objects.Where(x => x.Interval == my_min_interval);
+                // The smallest valid interval among the series with a velocity at this depth
+                // decides which of them take part.
+                var my_min_interval = my_objects.Where(x => !float.IsNaN(x.Interval)).Min(x => x.Interval);
+                my_objects = my_objects.Where(x => x.Interval == my_min_interval);
 
                 if (our_type == ColumnTypeRel.Min)
                 {
