@@ -32,7 +32,7 @@ namespace DataModel
         ColumnType ColumnType { get; }
     }
 
-    public class SeriesData : BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN.KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD
+    public class SeriesData : ISeriesData
     {
         public SeriesData(ColumnType columnType)
         {
@@ -52,7 +52,7 @@ namespace DataModel
         void AddValueType(ISeriesData valueType);
     }
 
-    public class GraphData : BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN.DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE, LogModel.ILogService
+    public class GraphData : IGraphData, LogModel.ILogService
     {
         public IList<ISeriesData> ValueTypes { get; } = new List<ISeriesData>();
 

@@ -8,7 +8,6 @@ using Fennoro.Log.Data;
 using Fennoro.Log.Data.Seismic;
 using Fennoro.Log.Graph;
 using Fennoro.Log.Model;
-using BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN;
 using QUAREREX;
 using Unity;
 
@@ -27,7 +26,7 @@ namespace DisplayLog
         {
             { typeof(HydrostaticLog), typeof(HydrostaticLogGraph) },
             { typeof(MipHptLog), typeof(MipHptLogGraph) },
-            { typeof(MPAABLIABLEBKOFNJOJGNGBJKHEMOEELOGAG), typeof(DLJNJJAIAMONEMFNDIODPAJOEECEGCBKFFMF) },
+            { typeof(OipHptLog), typeof(OipHptLogGraph) },
             { typeof(SingleBaseLog), typeof(SingleStackedGraphLog) },
             { typeof(CLog), typeof(CSingleLogStackedGraph) },
         };
@@ -48,7 +47,6 @@ namespace DisplayLog
 
             // Graphs: the graph of a log is made for the log's class and initialised on the log.
             container.RegisterSingleton<IGraphData, GraphData>();
-            container.RegisterFactory<DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE>(c => c.Resolve<IGraphData>());
             container.RegisterFactory<LogModel.ILogService>(c => c.Resolve<IGraphData>());
             container.RegisterType<ISingleLogStackedGraphSettings, SingleLogStackedGraphSettings>();
             container.RegisterType<IHydrostaticChartStore, HydrostaticChartStore>();
@@ -58,10 +56,8 @@ namespace DisplayLog
             container.RegisterInstance(graphFactory);
             container.RegisterInstance<Func<LogModel.IGraphLog, ILogStackedGraph>>(graphFactory);
 
-            // MIP/HPT and OIP/HPT logs and graphs: the parts they name otherwise.
-            container.RegisterInstance<Func<KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, PLIOGPENHGGGNAANGMPCJGPLEPKCNDKBBOLH>>(source => new PLIOGPENHGGGNAANGMPCJGPLEPKCNDKBBOLH());
-            container.RegisterInstance<Func<KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, ILogStackedGraph>>(graphFactory);
-            container.RegisterInstance<Func<OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON, LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ>>(response => new LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ(response));
+            // MIP/HPT graphs: a graph for each response test of the log.
+            container.RegisterInstance<Func<ResponseTest, ResponseTestGraph>>(response => new ResponseTestGraph(response));
 
             // Log merging.
             container.RegisterInstance<Func<FileWriterBase>>(() => new FileWriterBase());
@@ -75,12 +71,12 @@ namespace DisplayLog
 
             // Value types: each registered under its name, added to what the graphs share by the
             // registrar, which the start runs once.
-            foreach (var valueType in FBIOJOBICCBDAOLNANLNFMFLNIPFIPANOLOF.KMBOCCHONBBEBFJKDIIHNFFLKKLPIEGENPBK)
+            foreach (var valueType in ValueTypeRegistrations.Columns)
             {
-                container.RegisterInstance<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>(valueType.Key, new SeriesData(valueType.Value));
+                container.RegisterInstance<ISeriesData>(valueType.Key, new SeriesData(valueType.Value));
             }
-            container.RegisterSingleton<GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB, DNOKHCINLDMLBPJFFBLEDPJLHGMIJCOMHJDP>();
-            container.RegisterInstance<Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, UnitConverter>>(valueType =>
+            container.RegisterSingleton<IValueTypeRegistrar, ValueTypeRegistrar>();
+            container.RegisterInstance<Func<ISeriesData, UnitConverter>>(valueType =>
                 container.Resolve<LogDataSource>().GetProperties()[valueType.ColumnType].GetConverter());
 
             return container;

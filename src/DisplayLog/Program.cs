@@ -13,7 +13,7 @@ namespace DisplayLog
             Application.EnableVisualStyles();
             using (IUnityContainer container = Composition.Build())
             {
-                container.Resolve<GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB>().Initialize();
+                container.Resolve<IValueTypeRegistrar>().Initialize();
                 frmDisplayLog.Display();
             }
         }

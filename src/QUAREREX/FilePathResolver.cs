@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace QUAREREX
 {
-    public class FilePathResolver : PFAAJCMOOCDPHOGGMIKCNIGBDHGAHJBADDGO
+    public class FilePathResolver : IPathResolver
     {
 	private readonly System.Text.RegularExpressions.Regex
 		fallbackPattern;
@@ -12,7 +12,7 @@ namespace QUAREREX
 	public string ResolvePath(
 			string path)
 	{
-		string resolved = BJKOPJAHAAHNHCKPCPMLJHGOKMDCOOEJAHLE.PGNPNFFJODCDFMNGACFOLCDLEPCPEEGOIGNN.KALODNIBELLBFLMBEKPDCOCOPEIJILDDKNHF(
+		string resolved = System.IO.Path.ChangeExtension(
 				path, DisplayLog.StringTable.Default.Get(
 						57684));
 		// The pattern is consulted only when the first candidate is missing; an existing file

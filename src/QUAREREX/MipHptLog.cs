@@ -1,14 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN;
 using Fennoro.Log.Data;
-using DEFLDJCNNICBGNPGEMNBCLDHKCAOHHABIMMO;
-using FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH = Fennoro.Log.Data.IHydrostaticSource;
-using IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF = Fennoro.Log.Data.IHydrostaticData;
-using MIFGEGLOBJALPJBIMGMCKAFPHEIEBPPDCNHL = Fennoro.Log.Data.IPsiTableRepository;
-using BDABHCANPFJMFCKKKPAGJMLOHIGIJKJJBHKC = Fennoro.Log.Data.IAtmosphericDataFile;
-using NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK = Fennoro.Log.Data.IDissipationLog;
-using NCBFELHKHAHEFHLNCLHBGGNJEOGIFLIJOALN = Fennoro.Log.Data.ITdPressureStore;
+using DataModel;
 
 namespace QUAREREX
 {
@@ -17,26 +10,26 @@ namespace QUAREREX
     /// detectors, value-type titles and responses, and re-raises their change events as this log's
     /// own events.
     /// </summary>
-    public class MipHptLog : LBHGILJGMBBILFKBEGHCJLIAGLAKMOBJNFFF, GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD, PCMHAODOJFGFDJOIKFPOMJFPAFCAGEGPGNFF, NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG
+    public class MipHptLog : HptLogBase, IMipHptSource, IMipHptLog, IHptLog, IHydrostaticSource, ILogDataSource
     {
-        private readonly MIFGEGLOBJALPJBIMGMCKAFPHEIEBPPDCNHL _dissipationLogLoader;
-        private readonly BDABHCANPFJMFCKKKPAGJMLOHIGIJKJJBHKC _rspReader;
-        private readonly Func<FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH, IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF> _hydrostaticDataFactory;
-        private IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF _hydrostaticData;
-        private NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK _dissipationLog;
-        private readonly JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC _detectors;
-        private readonly LEPEDFKCLIIGDDOKNPDFJIOFLPIMHGCJOOPP _valueTypeTitles;
-        private readonly OEKCJHEEHEDANJFKLKAPBIJEHBKHJBIJIEGP _responses;
+        private readonly IPsiTableRepository _dissipationLogLoader;
+        private readonly IAtmosphericDataFile _rspReader;
+        private readonly Func<IHydrostaticSource, IHydrostaticData> _hydrostaticDataFactory;
+        private IHydrostaticData _hydrostaticData;
+        private IDissipationLog _dissipationLog;
+        private readonly DetectorList _detectors;
+        private readonly ValueTypeTitles _valueTypeTitles;
+        private readonly ResponseTests _responses;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public MipHptLog(Func<KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, PLIOGPENHGGGNAANGMPCJGPLEPKCNDKBBOLH> dataTableFactory,
-                         Func<FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH, IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF> hydrostaticDataFactory,
-                         NCBFELHKHAHEFHLNCLHBGGNJEOGIFLIJOALN logContext,
-                         MIFGEGLOBJALPJBIMGMCKAFPHEIEBPPDCNHL dissipationLogLoader,
-                         BDABHCANPFJMFCKKKPAGJMLOHIGIJKJJBHKC rspReader,
-                         JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC detectors,
-                         OEKCJHEEHEDANJFKLKAPBIJEHBKHJBIJIEGP responses,
-                         LEPEDFKCLIIGDDOKNPDFJIOFLPIMHGCJOOPP valueTypeTitles) : base(dataTableFactory, logContext) {
+        public MipHptLog(Func<ILogDataSource, ILogDataTable> dataTableFactory,
+                         Func<IHydrostaticSource, IHydrostaticData> hydrostaticDataFactory,
+                         ITdPressureStore logContext,
+                         IPsiTableRepository dissipationLogLoader,
+                         IAtmosphericDataFile rspReader,
+                         DetectorList detectors,
+                         ResponseTests responses,
+                         ValueTypeTitles valueTypeTitles) : base(dataTableFactory, logContext) {
             // dataTableFactory and logContext go to the base unchecked here. Any other null
             // argument throws before a field is set.
             if (dissipationLogLoader == null || rspReader == null || hydrostaticDataFactory == null || detectors == null || responses == null || valueTypeTitles == null) {
@@ -58,7 +51,7 @@ namespace QUAREREX
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override void InitLog(string path, GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI info, string folder, string name, string description) {
+        public override void InitLog(string path, HptLogDefinition info, string folder, string name, string description) {
             // The type is checked before base.InitLog, so a wrong log type throws before any state
             // changes.
             if (info.LogType != LogType.MipHpt) {
@@ -68,8 +61,8 @@ namespace QUAREREX
             // This is kept first, so every step below runs on a base already initialized with path
             // and info.
             base.InitLog(path, info, folder, name, description);
-            _rspReader.Initialize(path, folder, GKIPKMBJHBMDKHCDEHPGADPPLEKANNMMMBHF.NDKEHGHMAAMGIJELOBGCDDAKNANAOECMODPP());
-            _dissipationLog = _dissipationLogLoader.HHDNGPGKIIPCGHCNHAFCAOFEMCHCMDPICLEL(path, this, GKIPKMBJHBMDKHCDEHPGADPPLEKANNMMMBHF.NDKEHGHMAAMGIJELOBGCDDAKNANAOECMODPP());
+            _rspReader.Initialize(path, folder, UnitSettings.GetCurrentUnit());
+            _dissipationLog = _dissipationLogLoader.LoadDissipationLog(path, this, UnitSettings.GetCurrentUnit());
             // The factory receives this log. Each InitLog call builds a new instance and replaces
             // the previous one.
             _hydrostaticData = _hydrostaticDataFactory(this);
@@ -81,11 +74,11 @@ namespace QUAREREX
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override string GetValueTypeTitle(KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType) {
+        public override string GetValueTypeTitle(ISeriesData valueType) {
             return _valueTypeTitles.GetValueTypeTitle(valueType);
         }
 
-        public JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC Detectors {
+        public DetectorList Detectors {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return _detectors;
@@ -96,14 +89,14 @@ namespace QUAREREX
         /// Either response may be null. The graph only builds a response graph when this is
         /// non-null.
         /// </summary>
-        public OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON PreResponse {
+        public ResponseTest PreResponse {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return _responses.PreResponse;
             }
         }
 
-        public OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON PostResponse {
+        public ResponseTest PostResponse {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return _responses.PostResponse;
@@ -113,14 +106,14 @@ namespace QUAREREX
         /// <summary>
         /// Null until InitLog runs. The graph skips the dissipation graph when this is null.
         /// </summary>
-        public NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK DissipationLog {
+        public IDissipationLog DissipationLog {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return _dissipationLog;
             }
         }
 
-        public IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF HydrostaticData {
+        public IHydrostaticData HydrostaticData {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return _hydrostaticData;
@@ -167,8 +160,8 @@ namespace QUAREREX
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnValueTypeTitlesChanged(object sender, EECGBDOCLDAFEIJLBOBALAIEOLPDPPJKKKIK e) {
-            OnValueTypeTitleChanged(e.DHNNJNPBLAHDOIAPPADJCGOJPMMPKOPENEIN());
+        private void OnValueTypeTitlesChanged(object sender, ValueTypeTitleChangedEventArgs e) {
+            OnValueTypeTitleChanged(e.GetValueType());
         }
     }
 }

@@ -2,17 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Fennoro.Log.Graph;
-using BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN;
 using Unity;
-using DEFLDJCNNICBGNPGEMNBCLDHKCAOHHABIMMO;
-using FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH = Fennoro.Log.Data.IHydrostaticSource;
-using IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF = Fennoro.Log.Data.IHydrostaticData;
-using NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK = Fennoro.Log.Data.IDissipationLog;
-using NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB = Fennoro.Log.Data.SwlPoint;
-using ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC = Fennoro.Log.Graph.IParentLogGraph;
-using DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC = Fennoro.Log.Graph.DissipationLogGraph;
-using MIOEDDNCLKGPLFJPJFALNLOPNLGCNCADPFFE = Fennoro.Log.Graph.IHydrostaticChartStore;
-using FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH = Fennoro.Log.Graph.IStaticPressureOverlayGraph;
+using DataModel;
+using Fennoro.Log.Data;
 
 namespace QUAREREX
 {
@@ -20,24 +12,24 @@ namespace QUAREREX
     /// Stacked graph for a MipHpt log. It adds response graphs, a dissipation graph and the
     /// static-pressure overlay, and fills hydrostatic data from manual SWL readings.
     /// </summary>
-    public class MipHptLogGraph : EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP, NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, ILogStackedGraph, KEBPOOAIBFGMNDDHDOPCFIGBINOEBBPBFKLO, EBJBEKEHDHNJACMBKHILCCDKHLNFECGHAOHB, FNNMAMODALCKJKLGBMODDBONHNPFEAGBILBH, GJFDKBNDPPNGOMDDFONBOGCMOABNFLFMKEBN.LDCDDKAFEBIAKDNPAPPAHNCCMAFPLKEMHJCB, GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD, ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC, FMICGICOLAFPAMCDPOPFLLFJKMJFPKGFJOGH, GJFDKBNDPPNGOMDDFONBOGCMOABNFLFMKEBN.JHIKJFCCALHDPFPPBCKNDGJNGGLLBIOGKHLP, IDisposable, INotifyPropertyChanged
+    public class MipHptLogGraph : HptLogGraphBase, IHptLog, ILogDataSource, ILogStackedGraph, KEBPOOAIBFGMNDDHDOPCFIGBINOEBBPBFKLO, EBJBEKEHDHNJACMBKHILCCDKHLNFECGHAOHB, IStaticPressureOverlayGraph, GraphModel.IGraphContent, IMipHptSource, IParentLogGraph, IHydrostaticSource, GraphModel.IGraphView, IDisposable, INotifyPropertyChanged
     {
-        private PCMHAODOJFGFDJOIKFPOMJFPAFCAGEGPGNFF _log;
-        private readonly Func<OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON, LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ> _responseGraphFactory;
-        private LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ _preResponseGraph;
-        private LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ _postResponseGraph;
-        private readonly Func<NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK, ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC, DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC> _dissipationLogFactory;
-        private readonly MIOEDDNCLKGPLFJPJFALNLOPNLGCNCADPFFE _staticPressureOverlay;
-        private DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC _dissipationLogGraph;
+        private IMipHptLog _log;
+        private readonly Func<ResponseTest, ResponseTestGraph> _responseGraphFactory;
+        private ResponseTestGraph _preResponseGraph;
+        private ResponseTestGraph _postResponseGraph;
+        private readonly Func<IDissipationLog, IParentLogGraph, DissipationLogGraph> _dissipationLogFactory;
+        private readonly IHydrostaticChartStore _staticPressureOverlay;
+        private DissipationLogGraph _dissipationLogGraph;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public MipHptLogGraph(Func<KPOMIJACMDLIHNJMOKFACJEDIGOMGJIMIGMG, ILogStackedGraph> logGraphFactory,
+        public MipHptLogGraph(Func<ILogDataSource, ILogStackedGraph> logGraphFactory,
                               ISingleLogStackedGraphSettings settings,
-                              DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE graphContext,
+                              IGraphData graphContext,
                               IUnityContainer container,
-                              Func<OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON, LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ> responseGraphFactory,
-                              MIOEDDNCLKGPLFJPJFALNLOPNLGCNCADPFFE staticPressureOverlay,
-                              Func<NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK, ADDDMKNCHILMFMNPANHHMIIDJIENBPMMNBAC, DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC> dissipationLogFactory) : base(logGraphFactory, settings, graphContext, container) {
+                              Func<ResponseTest, ResponseTestGraph> responseGraphFactory,
+                              IHydrostaticChartStore staticPressureOverlay,
+                              Func<IDissipationLog, IParentLogGraph, DissipationLogGraph> dissipationLogFactory) : base(logGraphFactory, settings, graphContext, container) {
             // The base arguments are handed on unchecked. Only the three dependencies owned here
             // are null-checked.
             if (responseGraphFactory == null ||
@@ -52,14 +44,14 @@ namespace QUAREREX
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override EELENIBJOGFPOPEPKEMCFJEKGADCPFELGGCP InitBaseLog(NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG log) {
+        public override HptLogGraphBase InitBaseLog(IHptLog log) {
             // The explicit cast throws InvalidCastException when the log does not implement
-            // PCMHAODOJFGFDJOIKFPOMJFPAFCAGEGPGNFF.
-            return InitMipHptLog((PCMHAODOJFGFDJOIKFPOMJFPAFCAGEGPGNFF)log);
+            // IMipHptLog.
+            return InitMipHptLog((IMipHptLog)log);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public MipHptLogGraph InitMipHptLog(PCMHAODOJFGFDJOIKFPOMJFPAFCAGEGPGNFF log) {
+        public MipHptLogGraph InitMipHptLog(IMipHptLog log) {
             // Base setup runs before any sub-graph is built. _log must be set before
             // LoadManualSwlData, because HydrostaticData reads through it.
             base.InitBaseLog(log);
@@ -81,27 +73,27 @@ namespace QUAREREX
 
             // The overlay is attached after the manual readings are in HydrostaticData.
             LoadManualSwlData(true, false);
-            _staticPressureOverlay.ILAMLJFDHFKLPMJBCCNDKLIFKDOEGCLDGMBD(this);
+            _staticPressureOverlay.RegisterGraph(this);
             // This is subscribed last, so relayed pressure changes only reach a fully built graph.
             _log.AtmosphericPsiChanged += OnLogAtmosphericPsiChanged;
             return this;
         }
 
-        public LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ PreResponseGraph {
+        public ResponseTestGraph PreResponseGraph {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return _preResponseGraph;
             }
         }
 
-        public LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ PostResponseGraph {
+        public ResponseTestGraph PostResponseGraph {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return _postResponseGraph;
             }
         }
 
-        public JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC Detectors {
+        public DetectorList Detectors {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return _log.Detectors;
@@ -112,21 +104,21 @@ namespace QUAREREX
         /// Returns the response graph, not _log.PreResponse. It is null when the log had no
         /// pre-response.
         /// </summary>
-        public OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON PreResponse {
+        public ResponseTest PreResponse {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return _preResponseGraph;
             }
         }
 
-        public OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON PostResponse {
+        public ResponseTest PostResponse {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return _postResponseGraph;
             }
         }
 
-        public DCJEPLLHGDADIMALBGOIBKCDNEAILDOIEBAC DissipationLogGraph {
+        public DissipationLogGraph DissipationLogGraph {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return _dissipationLogGraph;
@@ -134,7 +126,7 @@ namespace QUAREREX
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void UpdateStaticPressureNodesOverlay(AJPEJKFCJBCOMFAIBGOFAAOABBFBLMGFENIG.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA overlay, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD firstValueType, KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD secondValueType, AJPEJKFCJBCOMFAIBGOFAAOABBFBLMGFENIG.KPEJEJBMFFLKPJDPLAEGHCPMDJDNGCJEPNNG options) {
+        public void UpdateStaticPressureNodesOverlay(StaticPressure.StaticPressureInput overlay, ISeriesData firstValueType, ISeriesData secondValueType, StaticPressure.StaticPressureResult options) {
             _staticPressureOverlay.UpdateStaticPressureNodesOverlay(overlay, firstValueType, secondValueType, options);
         }
 
@@ -146,12 +138,12 @@ namespace QUAREREX
             if (dataSet != null) {
                 // The points are cleared first, so a reload replaces them instead of appending. An
                 // empty set leaves the list empty.
-                HydrostaticData.KLHGFBOEBHEIOJFELDIEDNAOLGBBPGEINGKM().Clear();
+                HydrostaticData.GetManualSwlPoints().Clear();
 
                 foreach (var point in dataSet) {
                     // Each reading keeps its depth and value, and points are added in dataset
                     // order.
-                    HydrostaticData.KLHGFBOEBHEIOJFELDIEDNAOLGBBPGEINGKM().Add(new NGEEEOELIKHDOOKAOJEPBOAIKMNDHMHEEBAB(point.Depth, point.Value, true));
+                    HydrostaticData.GetManualSwlPoints().Add(new SwlPoint(point.Depth, point.Value, true));
                 }
             }
         }
@@ -159,14 +151,14 @@ namespace QUAREREX
         /// <summary>
         /// Returns the dissipation graph, which is null when the log had no dissipation log.
         /// </summary>
-        public NOJKHHJJIMMINMCEJEOGJKEECCHKJLHKLFCK DissipationLog {
+        public IDissipationLog DissipationLog {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return _dissipationLogGraph;
             }
         }
 
-        public IFKHHIDMOOEKCNAKDNCHJKDLLALNKIOCIEGF HydrostaticData {
+        public IHydrostaticData HydrostaticData {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return _log.HydrostaticData;

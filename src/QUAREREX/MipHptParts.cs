@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN;
 using DataModel;
 using Fennoro.Log.Data;
 using LogModel;
@@ -12,17 +11,17 @@ namespace QUAREREX
     /// <summary>
     /// What a MIP/HPT log holds besides its data: its detectors and response tests.
     /// </summary>
-    public interface GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD
+    public interface IMipHptSource
     {
-        JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC Detectors { get; }
-        OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON PreResponse { get; }
-        OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON PostResponse { get; }
+        DetectorList Detectors { get; }
+        ResponseTest PreResponse { get; }
+        ResponseTest PostResponse { get; }
     }
 
     /// <summary>
     /// A MIP/HPT log.
     /// </summary>
-    public interface PCMHAODOJFGFDJOIKFPOMJFPAFCAGEGPGNFF : NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG, GOKMDBKMALEBKHGMNEELKBEKDMGDFBFHOCGD, IHydrostaticSource
+    public interface IMipHptLog : IHptLog, IMipHptSource, IHydrostaticSource
     {
     }
 
@@ -37,7 +36,7 @@ namespace QUAREREX
     /// <summary>
     /// The detectors of a MIP log, read from its info text.
     /// </summary>
-    public class JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC : List<Detector>
+    public class DetectorList : List<Detector>
     {
         private static readonly Regex DetectorLine = new Regex(@"^\s*Detector\s*([1-4])\s*:\s*(.*?)\s*\((.*)\)\s*$", RegexOptions.IgnoreCase | RegexOptions.Multiline);
 
@@ -58,16 +57,16 @@ namespace QUAREREX
     /// <summary>
     /// Tells which value type's title changed.
     /// </summary>
-    public class EECGBDOCLDAFEIJLBOBALAIEOLPDPPJKKKIK : EventArgs
+    public class ValueTypeTitleChangedEventArgs : EventArgs
     {
-        private readonly KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType;
+        private readonly ISeriesData valueType;
 
-        public EECGBDOCLDAFEIJLBOBALAIEOLPDPPJKKKIK(KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
+        public ValueTypeTitleChangedEventArgs(ISeriesData valueType)
         {
             this.valueType = valueType;
         }
 
-        public KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD DHNNJNPBLAHDOIAPPADJCGOJPMMPKOPENEIN()
+        public ISeriesData GetValueType()
         {
             return valueType;
         }
@@ -77,16 +76,16 @@ namespace QUAREREX
     /// The titles of a MIP log's value types: a detector column is titled with the detector's
     /// name and unit, any other with its column's name.
     /// </summary>
-    public class LEPEDFKCLIIGDDOKNPDFJIOFLPIMHGCJOOPP
+    public class ValueTypeTitles
     {
         private Dictionary<ColumnType, string> titles = new Dictionary<ColumnType, string>();
 
-        public event EventHandler<EECGBDOCLDAFEIJLBOBALAIEOLPDPPJKKKIK> ValueTypeTitleChanged;
+        public event EventHandler<ValueTypeTitleChangedEventArgs> ValueTypeTitleChanged;
 
         /// <summary>
         /// Titles the detector columns of the log type, and tells of each title that changed.
         /// </summary>
-        public void Initialize(JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC detectors, GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI info)
+        public void Initialize(DetectorList detectors, HptLogDefinition info)
         {
             Dictionary<ColumnType, string> old = titles;
             titles = detectors
@@ -95,11 +94,11 @@ namespace QUAREREX
                 .ToDictionary(title => title.Column, title => title.Title);
             foreach (ColumnType column in old.Keys.Union(titles.Keys).Where(c => !old.TryGetValue(c, out string before) || !titles.TryGetValue(c, out string after) || before != after))
             {
-                ValueTypeTitleChanged?.Invoke(this, new EECGBDOCLDAFEIJLBOBALAIEOLPDPPJKKKIK(new SeriesData(column)));
+                ValueTypeTitleChanged?.Invoke(this, new ValueTypeTitleChangedEventArgs(new SeriesData(column)));
             }
         }
 
-        public string GetValueTypeTitle(KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD valueType)
+        public string GetValueTypeTitle(ISeriesData valueType)
         {
             return titles.TryGetValue(valueType.ColumnType, out string title) ? title : valueType.ColumnType.ToString();
         }
@@ -108,9 +107,9 @@ namespace QUAREREX
     /// <summary>
     /// A response test of a MIP log: rows of time (s) and a reading for each detector.
     /// </summary>
-    public class OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON
+    public class ResponseTest
     {
-        public OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON(string name, ILog log, JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC detectors, IList<FloatRow> dataTable)
+        public ResponseTest(string name, ILog log, DetectorList detectors, IList<FloatRow> dataTable)
         {
             Name = name;
             Log = log;
@@ -120,43 +119,43 @@ namespace QUAREREX
 
         public string Name { get; }
         public ILog Log { get; }
-        public JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC Detectors { get; }
+        public DetectorList Detectors { get; }
         public IList<FloatRow> DataTable { get; }
     }
 
     /// <summary>
     /// The graph of a response test; it gives the test as the test does.
     /// </summary>
-    public class LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ : OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON
+    public class ResponseTestGraph : ResponseTest
     {
-        public LONBCGKCPFLMPNFDCJOKDJLPOCEBPDAFNLGJ(OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON response)
+        public ResponseTestGraph(ResponseTest response)
             : base(response.Name, response.Log, response.Detectors, response.DataTable)
         {
             Response = response;
         }
 
-        public OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON Response { get; }
+        public ResponseTest Response { get; }
     }
 
     /// <summary>
     /// The response tests of a MIP log: taken before logging (its .pre.rsp file) and after it
     /// (.post.rsp); each is null when the log has none.
     /// </summary>
-    public class OEKCJHEEHEDANJFKLKAPBIJEHBKHJBIJIEGP
+    public class ResponseTests
     {
-        public OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON PreResponse { get; private set; }
-        public OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON PostResponse { get; private set; }
+        public ResponseTest PreResponse { get; private set; }
+        public ResponseTest PostResponse { get; private set; }
 
-        public void Initialize(string path, JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC detectors, ILog log)
+        public void Initialize(string path, DetectorList detectors, ILog log)
         {
             PreResponse = Read(path, ".pre.rsp", "Pre-log response", detectors, log);
             PostResponse = Read(path, ".post.rsp", "Post-log response", detectors, log);
         }
 
-        private static OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON Read(string path, string suffix, string name, JLKNMIFPCAEOHBJDGEEMIECPMLFKPFKNPGLC detectors, ILog log)
+        private static ResponseTest Read(string path, string suffix, string name, DetectorList detectors, ILog log)
         {
             string text = LogArchive.ReadText(path, entry => entry.EndsWith(suffix, StringComparison.OrdinalIgnoreCase));
-            return text == null ? null : new OINBHJACAIDCNAKOPEHPEKBMPABAOEOBOAON(name, log, detectors, LogArchive.ParseRows(text));
+            return text == null ? null : new ResponseTest(name, log, detectors, LogArchive.ParseRows(text));
         }
     }
 }

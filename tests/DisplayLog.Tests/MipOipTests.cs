@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN;
 using DataModel;
 using Fennoro.Log.Data;
 using Fennoro.Log.Graph;
@@ -50,10 +49,10 @@ namespace DisplayLog.Tests
             });
         }
 
-        private static T Load<T>(IUnityContainer container, string path, LogType type) where T : LBHGILJGMBBILFKBEGHCJLIAGLAKMOBJNFFF
+        private static T Load<T>(IUnityContainer container, string path, LogType type) where T : HptLogBase
         {
             var log = container.Resolve<T>();
-            log.InitLog(path, new GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI(type), Path.GetDirectoryName(path), Path.GetFileNameWithoutExtension(path), null);
+            log.InitLog(path, new HptLogDefinition(type), Path.GetDirectoryName(path), Path.GetFileNameWithoutExtension(path), null);
             return log;
         }
 
@@ -69,9 +68,9 @@ namespace DisplayLog.Tests
             {
                 var log = Composition.Build().Resolve<MipHptLog>();
                 var changed = new List<string>();
-                log.ValueTypeTitleChanged += (sender, e) => changed.Add(sender == log ? log.GetValueTypeTitle(e.DHNNJNPBLAHDOIAPPADJCGOJPMMPKOPENEIN()) : "other sender");
+                log.ValueTypeTitleChanged += (sender, e) => changed.Add(sender == log ? log.GetValueTypeTitle(e.GetValueType()) : "other sender");
 
-                log.InitLog(MipArchive(folder), new GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI(LogType.MipHpt), folder.Path, "mip", null);
+                log.InitLog(MipArchive(folder), new HptLogDefinition(LogType.MipHpt), folder.Path, "mip", null);
 
                 Assert.Equal(new[] { 5f, 10, 15, 20, 25 }, log.DataTable.Select(r => r[0]));
                 Assert.Equal(new[] { "PID uV 1", "XSD mV 3" }, log.Detectors.Select(d => d.Name + " " + d.Unit + " " + d.Number));
@@ -85,7 +84,7 @@ namespace DisplayLog.Tests
 
                 var other = Composition.Build().Resolve<MipHptLog>();
                 Assert.Equal("Invalid logType.", Assert.Throws<ArgumentException>(() =>
-                    other.InitLog(MipArchive(folder), new GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI(LogType.OipHpt), folder.Path, "mip", null)).Message);
+                    other.InitLog(MipArchive(folder), new HptLogDefinition(LogType.OipHpt), folder.Path, "mip", null)).Message);
                 Assert.Null(other.DataTable);
             }
         }
@@ -122,7 +121,7 @@ namespace DisplayLog.Tests
                 Assert.Equal(new object[] { graph }, senders);
                 Assert.Equal(14.1f, graph.AtmosphericPsi);
 
-                var overlay = new AJPEJKFCJBCOMFAIBGOFAAOABBFBLMGFENIG.DFLIGDNFDDPJIJMENDNFHFJEKIPIPGMJIBGA();
+                var overlay = new StaticPressure.StaticPressureInput();
                 graph.UpdateStaticPressureNodesOverlay(overlay, new SeriesData(ColumnType.Depth), new SeriesData(ColumnType.Pressure), null);
                 Assert.Same(overlay, store.Input);
             }
@@ -134,16 +133,16 @@ namespace DisplayLog.Tests
             using (var folder = new TempFolder())
             {
                 IUnityContainer container = Composition.Build();
-                var log = Load<MPAABLIABLEBKOFNJOJGNGBJKHEMOEELOGAG>(container, OipArchive(folder), LogType.OipHpt);
+                var log = Load<OipHptLog>(container, OipArchive(folder), LogType.OipHpt);
 
                 Assert.Equal(new[] { 5f, 12.3f, 20 }, log.StillArray);
                 Assert.Equal(14.7f, log.AtmosphericPsi);
                 Assert.NotNull(log.DissipationLog);
                 Assert.Equal(new[] { 5f, 10, 15, 20, 25 }, log.DataTable.Select(r => r[0]));
 
-                var other = container.Resolve<MPAABLIABLEBKOFNJOJGNGBJKHEMOEELOGAG>();
+                var other = container.Resolve<OipHptLog>();
                 Assert.Equal("53462", Assert.Throws<ArgumentException>(() =>
-                    other.InitLog(OipArchive(folder), new GBLNBLGIECOIPPMBEOMGEFEBFNHBGIBNGEAI(LogType.MipHpt), folder.Path, "oip", null)).Message);
+                    other.InitLog(OipArchive(folder), new HptLogDefinition(LogType.MipHpt), folder.Path, "oip", null)).Message);
                 Assert.Empty(other.StillArray);
             }
         }
@@ -154,8 +153,8 @@ namespace DisplayLog.Tests
             using (var folder = new TempFolder())
             {
                 IUnityContainer container = Composition.Build();
-                var log = Load<MPAABLIABLEBKOFNJOJGNGBJKHEMOEELOGAG>(container, OipArchive(folder), LogType.OipHpt);
-                var graph = GraphOf<DLJNJJAIAMONEMFNDIODPAJOEECEGCBKFFMF>(container, log);
+                var log = Load<OipHptLog>(container, OipArchive(folder), LogType.OipHpt);
+                var graph = GraphOf<OipHptLogGraph>(container, log);
                 int changes = 0;
                 log.SelectedImageChanged += (sender, e) => changes++;
 
@@ -185,8 +184,8 @@ namespace DisplayLog.Tests
                 IUnityContainer container = Composition.Build();
                 var store = new HydrostaticChartStore();
                 container.RegisterInstance<IHydrostaticChartStore>(store);
-                var log = Load<MPAABLIABLEBKOFNJOJGNGBJKHEMOEELOGAG>(container, OipArchive(folder), LogType.OipHpt);
-                var graph = GraphOf<DLJNJJAIAMONEMFNDIODPAJOEECEGCBKFFMF>(container, log);
+                var log = Load<OipHptLog>(container, OipArchive(folder), LogType.OipHpt);
+                var graph = GraphOf<OipHptLogGraph>(container, log);
                 var changed = new List<string>();
                 graph.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
 
@@ -211,7 +210,7 @@ namespace DisplayLog.Tests
                 Assert.True(graph.Graph.IsDisposed);
 
                 // A graph that never got its log, as after a failed load, is disposed all the same.
-                var unloaded = container.Resolve<DLJNJJAIAMONEMFNDIODPAJOEECEGCBKFFMF>();
+                var unloaded = container.Resolve<OipHptLogGraph>();
                 unloaded.Dispose();
                 Assert.True(unloaded.Graph.IsDisposed);
             }

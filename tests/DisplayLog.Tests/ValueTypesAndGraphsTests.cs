@@ -4,9 +4,9 @@ using System.ComponentModel;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN;
+using LogChanges;
 using DataModel;
-using DHBCPHJDIOJPEANIJFJBCBMDDNDFNHCIPIDJ;
+using LogPrinting;
 using DisplayLog.Converters;
 using DisplayLog.Logs;
 using Fennoro.Log.Data;
@@ -20,9 +20,9 @@ namespace DisplayLog.Tests
 {
     public class ValueTypesAndGraphsTests
     {
-        private static KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD ValueType(IUnityContainer container, string name)
+        private static ISeriesData ValueType(IUnityContainer container, string name)
         {
-            return container.Resolve<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD>(name);
+            return container.Resolve<ISeriesData>(name);
         }
 
         private static string Archive(TempFolder folder, string name, LogType type, bool withInfo)
@@ -52,16 +52,16 @@ namespace DisplayLog.Tests
         {
             IUnityContainer container = Composition.Build();
             IGraphData registry = container.Resolve<IGraphData>();
-            var registrar = container.Resolve<GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB>();
+            var registrar = container.Resolve<IValueTypeRegistrar>();
 
             registrar.Initialize();
 
-            var names = FBIOJOBICCBDAOLNANLNFMFLNIPFIPANOLOF.KMBOCCHONBBEBFJKDIIHNFFLKKLPIEGENPBK.Keys;
+            var names = ValueTypeRegistrations.Columns.Keys;
             Assert.Equal(names.Select(name => ValueType(container, name)), registry.ValueTypes);
             Assert.Equal(ColumnType.Pressure, ValueType(container, "Pressure").ColumnType);
-            Assert.Same(registry, container.Resolve<DCFBNEJIFNONJBPMJDMMBBHIMNJJJAOCBHLE>());
+            Assert.Same(registry, container.Resolve<IGraphData>());
 
-            Assert.Throws<InvalidOperationException>(() => container.Resolve<GOGNFFKCFFJBFFBANGCBNMOOAIOPCNKIANMB>().Initialize());
+            Assert.Throws<InvalidOperationException>(() => container.Resolve<IValueTypeRegistrar>().Initialize());
             Assert.Equal(names.Count(), registry.ValueTypes.Count);
         }
 
@@ -90,7 +90,7 @@ namespace DisplayLog.Tests
         {
             IUnityContainer container = Composition.Build();
             var log = container.Resolve<MipHptLog>();
-            KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD pressure = ValueType(container, "Pressure");
+            ISeriesData pressure = ValueType(container, "Pressure");
 
             var args = new LogValueTypeChangedEventArgs(LogValueTypeChangedKind.Removed, log, pressure);
             Assert.Equal(LogValueTypeChangedKind.Removed, args.Kind);
@@ -130,10 +130,10 @@ namespace DisplayLog.Tests
                 IUnityContainer container = Composition.Build();
                 var informed = Load<MipHptLog>(container, Archive(folder, "one", LogType.MipHpt, true), LogType.MipHpt);
                 var silent = Load<MipHptLog>(container, Archive(folder, "two", LogType.MipHpt, false), LogType.MipHpt);
-                var alsoInformed = Load<MPAABLIABLEBKOFNJOJGNGBJKHEMOEELOGAG>(container, Archive(folder, "three", LogType.OipHpt, true), LogType.OipHpt);
-                var graphs = new LogBase[] { informed, silent, alsoInformed }.Select(log => (NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG)GraphOf(container, log)).ToList();
+                var alsoInformed = Load<OipHptLog>(container, Archive(folder, "three", LogType.OipHpt, true), LogType.OipHpt);
+                var graphs = new LogBase[] { informed, silent, alsoInformed }.Select(log => (IHptLog)GraphOf(container, log)).ToList();
 
-                var document = new GPDFLAFJODMAOIICEBCCOECPHIJFEPDJDLLH(graphs.Concat(new NOPADJPIAJLDPBKGAJGALOCJIEDPNFKOODBG[] { informed }));
+                var document = new InfTextPrintDocument(graphs.Concat(new IHptLog[] { informed }));
 
                 Assert.Equal(new[] { graphs[0], graphs[2] }, document.Graphs);
                 var preview = new PreviewPrintController();

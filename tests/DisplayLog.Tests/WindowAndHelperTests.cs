@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using DisplayLog.Helpers;
 using Fennoro.Components.Graphing;
 using MELDETEC;
-using OAGPGGHBHHPGBJEEKBGNEFLPJGIMPFJLDNFD;
+using MultiLogViews;
 using QUAREREX;
 using Xunit;
 
@@ -112,7 +112,7 @@ namespace DisplayLog.Tests
         [Fact]
         public void IconProviderLoadsTheEmbeddedIcon()
         {
-            Icon icon = new JGOPLJENJCANKNPHAMONJCEPGKIMLAILOMID().PGAKGPIPMIMMBHFOGAEILHJJGLEHPFKKHMFK();
+            Icon icon = new AppIconProvider().GetIcon();
             Assert.Equal(new Size(16, 16), icon.Size);
         }
 
@@ -131,7 +131,7 @@ namespace DisplayLog.Tests
         [Fact]
         public void AddItemsAppendsInOrderAndTellsEachPosition()
         {
-            var list = new MNNLDEBMHBDAIGICNHOOMGFJOPAKMAHPNLDP<string> { "a" };
+            var list = new NotifyingList<string> { "a" };
             var added = new System.Collections.Generic.List<string>();
             list.ItemAdded += (s, e) => added.Add(e.GetItem() + e.GetIndex());
 

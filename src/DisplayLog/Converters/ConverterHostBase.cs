@@ -1,6 +1,6 @@
 using System;
-using BNALLLCOMGFIIODOPLNLOKPOHBIDHODKAIJN;
-using HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ = Fennoro.Log.Data.UnitConverter;
+using DataModel;
+using Fennoro.Log.Data;
 
 namespace DisplayLog.Converters
 {
@@ -8,10 +8,10 @@ namespace DisplayLog.Converters
     /// Abstract; the caller-supplied factory picks the converter that turns each raw entry into its
     /// shown form.
     /// </summary>
-    public abstract class ConverterHostBase : NJGKAPEIGJPMCKLNNBFPNHJEFCOBGFHPJPEF
+    public abstract class ConverterHostBase : ConverterProviderBase
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public ConverterHostBase(Func<KFNOLOMBDBLDNIIFGMCHLCDHCBODLMKGLFOD, HEMFEJDLHOEKNOKPKEKGBHGCCFBPEIOLGDKJ> converterFactory) : base(converterFactory)
+        public ConverterHostBase(Func<ISeriesData, UnitConverter> converterFactory) : base(converterFactory)
         {
             // Runs after the base constructor, so every instance triggers this start-up call once
             // the factory is stored.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using FMNFIFHBOFIPDFCKPNBKCEEMNMJPABCBBIFJ;
+using ShearWaveSamples;
 using Fennoro.Log.Data.Seismic.ShearWave;
 using Newtonsoft.Json;
 

@@ -1,9 +1,0 @@
-namespace QUAREREX
-{
-    /// <summary>
-    /// The model of a multi-log view.
-    /// </summary>
-    public class HIHBHGPGGPLMDIJIDCEKLLGJFJMJBBBAOFCO
-    {
-    }
-}
