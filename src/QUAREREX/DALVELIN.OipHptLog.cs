@@ -35,7 +35,7 @@ namespace QUAREREX
             createHydrostaticData = hydrostaticDataFactory;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override void InitLog(string logFile, HptLogDefinition logInfo, string sourceFolder, string firstValue, string secondValue)
+        public override void InitLog(string logFile, HptLogDefinition logInfo, string sourceFolder, string name, string description)
         {
             // Any other log type is rejected before the base class or any data source is touched,
             // so a failed call leaves nothing half loaded.
@@ -45,7 +45,7 @@ namespace QUAREREX
             }
             // Base initialization comes first; the loaders below receive this object, and the
             // hydrostatic factory is handed this instance after the dissipation log is set.
-            base.InitLog(logFile, logInfo, sourceFolder, firstValue, secondValue);
+            base.InitLog(logFile, logInfo, sourceFolder, name, description);
             atmosphericData.Initialize(logFile, sourceFolder, UnitSettings.GetCurrentUnit());
             dissipationLog = dissipationLogLoader.LoadDissipationLog(logFile, this, UnitSettings.GetCurrentUnit());
             // Hydrostatic data is created last, once the log, atmospheric data and dissipation log

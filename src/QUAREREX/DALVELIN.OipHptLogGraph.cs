@@ -83,11 +83,11 @@ namespace QUAREREX
             return this;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void LoadManualSwlData(bool first, bool second)
+        public void LoadManualSwlData(bool ask, bool remove)
         {
             // With no additional data, or a null result, the existing hydrostatic points are kept
             // unchanged rather than cleared.
-            ICollection<Fennoro.Log.Data.CustomDataSets.ManualSwlData> manualData = AdditionalData?.LoadManualSwlDataSet(first, second);
+            ICollection<Fennoro.Log.Data.CustomDataSets.ManualSwlData> manualData = AdditionalData?.LoadManualSwlDataSet(ask, remove);
             if (manualData != null)
             {
                 // The list is cleared only once data is known to exist, so a load that returns an

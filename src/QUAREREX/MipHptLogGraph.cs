@@ -131,10 +131,10 @@ namespace QUAREREX
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void LoadManualSwlData(bool useDefaults, bool forceReload) {
+        public void LoadManualSwlData(bool ask, bool remove) {
             // When AdditionalData or the returned set is null, existing hydrostatic points are
             // left untouched.
-            var dataSet = AdditionalData?.LoadManualSwlDataSet(useDefaults, forceReload);
+            var dataSet = AdditionalData?.LoadManualSwlDataSet(ask, remove);
             if (dataSet != null) {
                 // The points are cleared first, so a reload replaces them instead of appending. An
                 // empty set leaves the list empty.

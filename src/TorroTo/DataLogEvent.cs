@@ -10,9 +10,9 @@ namespace TorroTo
         string DataPayload;
         public string Data() { return DataPayload; }
         public void Data(string value) {  DataPayload = value; }
-        public DataLogEvent(string v)
+        public DataLogEvent(string data)
         {
-            Data(v);
+            Data(data);
         }
     }
 }

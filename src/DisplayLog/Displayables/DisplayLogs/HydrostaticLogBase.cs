@@ -105,30 +105,30 @@ namespace DisplayLog.Displayables.DisplayLogs
                 // Lock-free add: delegates are immutable, so a combined copy is swapped in. If
                 // another thread changed the field between the read and the swap, the loop retries
                 // with the newer value.
-                EventHandler handler2;
-                EventHandler handler = this._atmosphericPsiChanged;
+                EventHandler expected;
+                EventHandler current = this._atmosphericPsiChanged;
                 do
                 {
-                    handler2 = handler;
-                    EventHandler value2 = (EventHandler)Delegate.Combine(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this._atmosphericPsiChanged, value2, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this._atmosphericPsiChanged, updated, expected);
                 }
-                while (handler != handler2);
+                while (current != expected);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 // Same retry loop as add, using Delegate.Remove. Removing a handler that was never
                 // added leaves the list unchanged.
-                EventHandler handler2;
-                EventHandler handler = this._atmosphericPsiChanged;
+                EventHandler expected;
+                EventHandler current = this._atmosphericPsiChanged;
                 do
                 {
-                    handler2 = handler;
-                    EventHandler value2 = (EventHandler)Delegate.Remove(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this._atmosphericPsiChanged, value2, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this._atmosphericPsiChanged, updated, expected);
                 }
-                while (handler != handler2);
+                while (current != expected);
             }
         }
 
@@ -257,11 +257,11 @@ namespace DisplayLog.Displayables.DisplayLogs
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void LoadManualSwlData(bool isSurveying, bool isDivingOnly)
+        public void LoadManualSwlData(bool ask, bool remove)
         {
             // If AdditionalData is null or yields no set, the existing manual points are kept. An
             // empty set clears them.
-            IList<ManualSwlData> dataSet = AdditionalData?.LoadManualSwlDataSet(isSurveying, isDivingOnly);
+            IList<ManualSwlData> dataSet = AdditionalData?.LoadManualSwlDataSet(ask, remove);
 
             if (dataSet != null)
             {
@@ -311,28 +311,28 @@ namespace DisplayLog.Displayables.DisplayLogs
             [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
-                EventHandler handler2;
-                EventHandler handler = this._atmosphericPsiChanged;
+                EventHandler expected;
+                EventHandler current = this._atmosphericPsiChanged;
                 do
                 {
-                    handler2 = handler;
-                    EventHandler value2 = (EventHandler)Delegate.Combine(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange(ref this._atmosphericPsiChanged, value2, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this._atmosphericPsiChanged, updated, expected);
                 }
-                while (handler != handler2);
+                while (current != expected);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
-                EventHandler handler2;
-                EventHandler handler = this._atmosphericPsiChanged;
+                EventHandler expected;
+                EventHandler current = this._atmosphericPsiChanged;
                 do
                 {
-                    handler2 = handler;
-                    EventHandler value2 = (EventHandler)Delegate.Remove(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange(ref this._atmosphericPsiChanged, value2, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this._atmosphericPsiChanged, updated, expected);
                 }
-                while (handler != handler2);
+                while (current != expected);
             }
         }
 
