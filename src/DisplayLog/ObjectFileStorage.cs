@@ -54,9 +54,10 @@ namespace DisplayLog
         }
 
         /// <summary>
-        /// Lets a file rebuild only plain values: primitives, strings, dates, arrays and lists of
-        /// them, and this program's own types. Any other type that a file names is refused before
-        /// it is made.
+        /// Lets a file rebuild only plain values: primitives, strings, dates, arrays of them, the
+        /// core library's generic collections over them (lists, dictionaries with their key-value
+        /// pairs and default comparers), and this program's own types. Any other type that a file
+        /// names is refused before it is made.
         /// </summary>
         private sealed class StoredTypesBinder : SerializationBinder
         {
@@ -75,7 +76,8 @@ namespace DisplayLog
                 if (type.IsArray)
                     return IsStoredType(type.GetElementType());
                 if (type.IsGenericType)
-                    return type.GetGenericTypeDefinition() == typeof(List<>) && IsStoredType(type.GetGenericArguments()[0]);
+                    return type.Assembly == typeof(List<>).Assembly && type.Namespace == typeof(List<>).Namespace
+                        && Array.TrueForAll(type.GetGenericArguments(), IsStoredType);
                 return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime)
                     || type == typeof(TimeSpan) || type == typeof(Guid) || type.Assembly == typeof(ObjectFileStorage).Assembly;
             }

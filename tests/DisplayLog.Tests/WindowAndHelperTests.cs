@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -64,6 +65,14 @@ namespace DisplayLog.Tests
 
                 Modal.Steps(Modal.ChooseFile(file));
                 Assert.Equal(new[] { "depth", "pressure" }, ObjectFileStorage.LoadObject());
+
+                // A dictionary of plain values loads back with its entries.
+                var detectors = new Dictionary<string, int> { { "PID", 1 }, { "FID", 2 }, { "ECD", 4 } };
+                string detectorsFile = folder.File("detectors.bin");
+                Modal.Steps(Modal.ChooseFile(detectorsFile));
+                ObjectFileStorage.SaveObject(detectors);
+                Modal.Steps(Modal.ChooseFile(detectorsFile));
+                Assert.Equal(detectors, ObjectFileStorage.LoadObject());
 
                 // A file that names any other type is refused, not rebuilt.
                 using (var stream = File.Create(file))
